@@ -1,0 +1,15 @@
+using Solsarex.FACT.WebApi2.VO;
+
+namespace Solsarex.FACT.WebApi2.VO
+{
+	/// <summary>
+	/// Wrapper for one CrmEmpresaVO with a success flag, a message and a processed count.
+	/// </summary>
+	public class CrmEmpresaResultVO
+	{
+		public CrmEmpresaVO Value { get; set; }
+		public bool Ok { get; set; }
+		public string Message { get; set; }
+		public int Procesados { get; set; }
+	}
+}

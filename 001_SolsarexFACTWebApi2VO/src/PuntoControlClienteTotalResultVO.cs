@@ -1,0 +1,18 @@
+using System;
+using Solsarex.Comun2.VO;
+
+namespace Solsarex.FACT.WebApi2.VO
+{
+    /// <summary>
+    /// Envelope for a single customer total.
+    /// </summary>
+    public class PuntoControlClienteTotalResultVO
+    {
+        #region Properties
+        public PuntoControlClienteTotalVO Value { get; set; }
+        public Boolean Ok { get; set; }
+        public String Message { get; set; }
+        public Int32 Procesados { get; set; }
+        #endregion
+    }
+}

@@ -1,0 +1,6 @@
+namespace Solsarex.FACT.App2.Datos.Local
+{
+    class AppBLL
+    {
+    }
+}

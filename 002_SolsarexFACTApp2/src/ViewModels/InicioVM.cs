@@ -1,0 +1,245 @@
+using System.Threading.Tasks;
+using Solsarex.Comun2.VO;
+using Solsarex.FACT.App2.Datos.Local;
+using Solsarex.FACT.App2.Negocio;
+using Solsarex.FACT.App2.Pages;
+using Solsarex.FACT.WebApi2.VO;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using static Solsarex.FACT.App2.Pages.ConfigPage;
+
+namespace Solsarex.FACT.App2.ViewModels
+{
+    /// <summary>
+    /// Start screen logic: checks the server, loads the agency, then enables login.
+    /// </summary>
+    class InicioVM : BaseVM
+    {
+        BLL bl;
+
+        LoginVO _login;
+        private AgenciaVO _agencia;
+
+        public InicioVM()
+        {
+
+            Titulo = "Inicio";
+            _agencia = new AgenciaVO();
+            _url = Datos.Local.Settings.Url;
+            EntrarActivo = false;
+            LoginActivo = false;
+            _login = new LoginVO();
+            bl = new BLL();
+            bl.Ini();
+        }
+
+        #region variables ocultas
+
+        public LoginVO Login
+        {
+            get { return _login; }
+            set
+            {
+                _login = value;
+                OnPropertyChanged("Login");
+            }
+        }
+
+        public AgenciaVO Agencia
+        {
+            get { return _agencia; }
+            set
+            {
+                _agencia = value;
+                OnPropertyChanged("Agencia");
+            }
+        }
+
+        private string _url;
+
+        public string Url
+        {
+            get { return _url; }
+            set
+            {
+                _url = value;
+                OnPropertyChanged("Url");
+            }
+
+
+        }
+
+        private bool _LoginActivo;
+
+        public bool LoginActivo
+        {
+            get { return _LoginActivo; }
+            set
+            {
+                _LoginActivo = value;
+                OnPropertyChanged("LoginActivo");
+            }
+        }
+
+        private bool _entrarActivo;
+
+        public bool EntrarActivo
+        {
+            get { return _entrarActivo; }
+            set
+            {
+                _entrarActivo = value;
+                OnPropertyChanged("EntrarActivo");
+            }
+        }
+
+        private string _webApiVersion;
+
+       
+        public string WebApiVersion
+        {
+            get { return _webApiVersion; }
+            set
+            {
+                _webApiVersion = value;
+                OnPropertyChanged("WebApiVersion");
+            }
+        }
+
+        private string _appVersion;
+
+        public string AppVersion
+        {
+            get { return _appVersion; }
+            set
+            {
+                _appVersion = value;
+                OnPropertyChanged("AppVersion");
+            }
+        }
+
+        #endregion
+
+        #region Toques
+
+        public async Task<ResultVO> Iniciar()
+        {
+
+            var ro = new ResultVO();
+            ro.Ok = true;
+
+            // Without a stored URL nothing is contacted and the user is sent to settings.
+            if (string.IsNullOrWhiteSpace(Datos.Local.Settings.Url))
+            {
+                ro.Ok = false;
+                ro.Message = "Acceda a Configuración";
+                return ro;
+            }
+            Url = Datos.Local.Settings.Url;
+
+            // HayServidor becomes true only after the ping and the agency request both succeed;
+            // either failure leaves it false.
+            var ping = await bl.Ping(Datos.Local.Settings.Url);
+            if (ping.Ok)
+            {
+                App.Core.HayServidor = true;
+                var q=await bl. AgenciaInfo();
+                if (!q.Ok)
+                {
+                    ro.Ok = false;
+                    ro.Message = q.Message;
+                    Mensaje = ro.Message;
+                    App.Core.HayServidor = false;
+                    return ro;
+                }
+
+                // The logo path from the server is relative and is prefixed with the base URL.
+                q.Value.LogoUrl= Url + q.Value.LogoUrl;
+                App.Core.Agencia = q.Value;
+                   Agencia = q.Value;
+
+                Mensaje = "";
+                LoginActivo = true;
+                App.Core.HayServidor = true;
+                return ro;
+            }
+
+            // A failed ping still returns Ok true; only Mensaje and HayServidor show the failure.
+            Mensaje = ping.Message;
+            App.Core.HayServidor = false;
+
+            return ro;
+        }
+
+        public async Task<ResultVO> LoginEjecutar()
+        {
+            var ro = new ResultVO();
+            ro.Ok = true;
+            // Ocupado is false while the login request runs and true afterwards, whatever the
+            // outcome.
+            Ocupado = false;
+
+            var logona = await bl.Login(Login);
+
+            if (!logona.Ok)
+            {
+                Mensaje = logona.Message;
+                ro.Ok = false;
+                ro.Message = logona.Message;
+            }
+            else
+            {
+              
+
+                // The device record is saved only after a successful login, and its result is not
+                // checked.
+                await bl.DeviceGrabar();
+
+
+                ro.Ok = true;
+            }
+
+
+            Ocupado = true;
+            return ro;
+        }
+
+        public void SettingsLeer()
+        {
+            // Blank stored credentials leave the current Login values in place.
+            if (!string.IsNullOrWhiteSpace(Datos.Local.Settings.Usuario))
+            {
+                Login.Usuario = Datos.Local.Settings.Usuario;
+            }
+            if (!string.IsNullOrWhiteSpace(Datos.Local.Settings.Clave))
+            {
+                Login.Clave = Datos.Local.Settings.Clave;
+            }
+
+            Url = Datos.Local.Settings.Url;
+
+
+        }
+
+        public async Task<SistemaResultVO> SistemaInformacion()
+        {
+           var q = await bl.Sistema();
+            // On failure only Mensaje is set; the version fields keep their previous values.
+            if (!q.Ok)
+            {
+                Mensaje = q.Message;
+                return q;
+            }
+            WebApiVersion = q.Value.FACTWebAPIVersion;
+            AppVersion = VersionTracking.CurrentVersion;
+
+            return q;
+        }
+
+        #endregion
+
+
+
+
+    }
+}

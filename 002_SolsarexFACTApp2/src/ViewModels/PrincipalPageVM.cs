@@ -1,0 +1,68 @@
+using Solsarex.Comun2.VO;
+using Solsarex.FACT.App2.Datos.Local;
+using Solsarex.FACT.App2.Negocio;
+using Solsarex.FACT.App2.Pages;
+using Solsarex.FACT.WebApi2.VO;
+using Xamarin.Forms;
+
+namespace Solsarex.FACT.App2.ViewModels
+{
+    /// <summary>
+    /// Main screen with pending counts and the server flag.
+    /// </summary>
+    class PrincipalPageVM : BaseVM
+    {
+
+
+        public PrincipalPageVM()
+        {
+            Titulo = "Belnodor";
+
+            UrbanosCantidadTexto = "URBANOS (0)";
+            DistribucioCantidadTexto = "DISTRIBUCION (0)";
+            // Copied once at construction; later changes to App.Core.HayServidor are not reflected
+            // in SiNo.
+            SiNo = App.Core.HayServidor;
+        }
+
+
+
+        string _UrbanosCantidad;
+
+        public string UrbanosCantidadTexto
+        {
+            get { return _UrbanosCantidad; }
+            set
+            {
+                _UrbanosCantidad = value;
+                OnPropertyChanged("UrbanosCantidadTexto");
+            }
+        }
+
+        string _DistribucioCantidadTexto;
+
+        public string DistribucioCantidadTexto
+        {
+            get { return _DistribucioCantidadTexto; }
+            set
+            {
+                _DistribucioCantidadTexto = value;
+                OnPropertyChanged("DistribucioCantidadTexto");
+            }
+        }
+
+        private bool _sino;
+
+        public bool SiNo
+        {
+            get { return _sino; }
+            set
+            {
+                _sino = value;
+                OnPropertyChanged("SiNo");
+            }
+        }
+
+       
+    }
+}
