@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 
 using Solsarex.FACT.App2.Model;
+using Solsarex.FACT.WebApi2.VO;
 
 using Xamarin.Forms;
 

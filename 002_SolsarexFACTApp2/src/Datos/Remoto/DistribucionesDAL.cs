@@ -58,9 +58,9 @@ namespace Solsarex.FACT.App2.Datos.Remoto
                     case DistribucionListadoTiposEn.Pendientes: // Pendientes de Recoger o Pendiente Reparto
                         url = new Uri(Settings.Url + "/" + Settings.WebServiceMaestro + "/api/distribuciones/listadomensajeroasignado/" + Settings.UsuarioCodigo);  
                         break;
-                    // EnReparto asks for shipments both in pickup and in delivery; EnEntrega below
-                    // is the one that maps to the listadoenreparto route.
-                    case DistribucionListadoTiposEn.EnReparto:
+                    // EnRecogidaEnReparto asks for shipments both in pickup and in delivery;
+                    // EnEntrega (the page's EnReparto) below maps to the listadoenreparto route.
+                    case DistribucionListadoTiposEn.EnRecogidaEnReparto:
                         url = new Uri(Settings.Url + "/" + Settings.WebServiceMaestro + "/api/distribuciones/listadoenrecogidaenreparto/" + Settings.UsuarioCodigo);
                         break;
                     case DistribucionListadoTiposEn.EnRecogida:

@@ -1,9 +1,4 @@
-using System.Runtime.CompilerServices;
-using Solsarex.Comun2.VO;
-using Solsarex.FACT.App2.Datos;
-using Solsarex.FACT.WebApi2.VO;
-
-namespace Solsarex.FACT.App2.Model
+namespace Solsarex.FACT.WebApi2.VO
 {
     /// <summary>
     /// Status of an urban address: none, finished, or with an incident.
@@ -12,6 +7,7 @@ namespace Solsarex.FACT.App2.Model
     {
         Nada = 0,
         Finalizada = 1,
-        Incidencia = 2
+        Incidencia = 2,
+        Sin_Informacion = 3
     }
 }

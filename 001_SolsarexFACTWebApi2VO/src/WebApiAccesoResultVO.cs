@@ -1,0 +1,13 @@
+namespace Solsarex.FACT.WebApi2.VO
+{
+	/// <summary>
+	/// Wrapper for one WebApiAccesoVO with a success flag, a message and a processed count.
+	/// </summary>
+	public class WebApiAccesoResultVO
+	{
+		public WebApiAccesoVO Value { get; set; }
+		public bool Ok { get; set; }
+		public string Message { get; set; }
+		public int Procesados { get; set; }
+	}
+}
