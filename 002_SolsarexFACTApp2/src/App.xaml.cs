@@ -198,7 +198,7 @@ namespace Solsarex.FACT.App2
                         // A dot is put before the detail text of every state sent from here.
                         estado.EstadoDetalle = "." + estado.EstadoDetalle;
 
-                        ResultadoCommonVO rOk = await DstBLL.DistribucionActualizarEstado(estado, true);
+                        Solsarex.Comun2.VO.ResultVO rOk = await DstBLL.DistribucionActualizarEstado(estado, true);
                         if (rOk.Ok)
                         {
                             // The local state is removed only after the server accepts it.
@@ -306,7 +306,7 @@ namespace Solsarex.FACT.App2
                         distribucionesAGuardar.AddRange(distribucionConReferencias.Value);
                         // The reference goes first in the batch, followed by its linked rows. The
                         // batch is finalised in one call.
-                        ResultadoCommonVO res = await DstBLL.DistribucionFinalizarCompleta(null, distribucionesAGuardar, true);
+                        Solsarex.Comun2.VO.ResultVO res = await DstBLL.DistribucionFinalizarCompleta(null, distribucionesAGuardar, true);
                         if (res.Ok)
                         {
                             // Every row of the batch is deleted locally only when the whole batch
@@ -403,7 +403,7 @@ namespace Solsarex.FACT.App2
                         // A dot is put before the notes of every service state sent from here.
                         estado.Observaciones = "." + estado.Observaciones;
 
-                        ResultadoCommonVO rEstado = await UrbBll.UrbanoIncidenciaActualizar(estado);
+                        Solsarex.Comun2.VO.ResultVO rEstado = await UrbBll.UrbanoIncidenciaActualizar(estado);
                         if (rEstado.Ok)
                         {
                             // As with distribution states, the local copy is deleted only after
@@ -495,7 +495,7 @@ namespace Solsarex.FACT.App2
                                 {
                                     // Each address is sent with its own Finalizada flag and is
                                     // deleted locally only when that call succeeds.
-                                    ResultadoCommonVO rFinalizar = await UrbBll.DireccionFinalizar(direccion, direccion.Finalizada);
+                                    Solsarex.Comun2.VO.ResultVO rFinalizar = await UrbBll.DireccionFinalizar(direccion, direccion.Finalizada);
                                     if (rFinalizar.Ok)
                                     {
                                         await UrbBll.EliminarUrbanoDireccion(direccion.Id);

@@ -7,7 +7,7 @@ using Solsarex.FACT.WebApi2.VO;
 
 namespace Solsarex.FACT.App2.Herramientas
 {
-    class Tools
+    static partial class Tools
     {
         /// <summary>
         /// Accepts relative as well as absolute forms, so most non-empty strings pass; this only
@@ -28,13 +28,13 @@ namespace Solsarex.FACT.App2.Herramientas
         public static ObservableCollection<ItemVO> Enum2ListEnumVO<T>()
         {
             ObservableCollection<ItemVO> lstItemsVO = new ObservableCollection<ItemVO>();
-            foreach (T itemEnum in Enum.GetValues(typeof(T)))
+            foreach (T itemEnum in Enum.GetValues(typeof(T)).Cast<T>().Distinct())
             {
                 ItemVO ItemVO = new ItemVO();
                 ItemVO.Id = Convert.ToInt32(itemEnum);
                 // Underscores become spaces for display, e.g. En_Reparto shows as "En Reparto".
-                // Names that share a value appear once per value, under the name ToString picks.
-                ItemVO.Nombre = itemEnum.ToString().Replace('_', ' ');
+                // Names that share a value appear once per value, under the first name declared.
+                ItemVO.Nombre = NombreEnum(itemEnum).Replace('_', ' ');
                 lstItemsVO.Add(ItemVO);
             }
             return lstItemsVO;
@@ -48,11 +48,11 @@ namespace Solsarex.FACT.App2.Herramientas
         public static ObservableCollection<ItemVO> Enum2ListEnumVO<T>(int[] _Codigos)
         {
             ObservableCollection<ItemVO> lstItemsVO = new ObservableCollection<ItemVO>();
-            foreach (T itemEnum in Enum.GetValues(typeof(T)))
+            foreach (T itemEnum in Enum.GetValues(typeof(T)).Cast<T>().Distinct())
             {
                 ItemVO ItemVO = new ItemVO();
                 ItemVO.Id = Convert.ToInt32(itemEnum);
-                ItemVO.Nombre = itemEnum.ToString().Replace('_', ' ');
+                ItemVO.Nombre = NombreEnum(itemEnum).Replace('_', ' ');
                 // The filter is applied after Id is computed, so it matches on the numeric enum
                 // value rather than the name.
                 if (_Codigos.Contains(ItemVO.Id))
@@ -63,6 +63,12 @@ namespace Solsarex.FACT.App2.Herramientas
             return lstItemsVO;
         }
 
+
+        // Enum.ToString picks any of the names that share a value; the first one declared is the one shown.
+        static string NombreEnum<T>(T valor)
+        {
+            return typeof(T).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static).First(f => f.GetValue(null).Equals(valor)).Name;
+        }
 
         /// <summary>
         /// Wraps each CliVO in a summary CliResuVO, keeping the input order. An empty list gives an
@@ -83,7 +89,7 @@ namespace Solsarex.FACT.App2.Herramientas
         /// Copies the server urban-service record into the local app copy field by field. Any
         /// property not listed here is left at its default in the copy.
         /// </summary>
-        public static ServiciosUrbanosAppVO ServicioUrb2ServicioUrbApp(ServicioUrbanoVO _v)
+        public static ServiciosUrbanosAppVO ServicioUrb2ServicioUrbApp(this ServicioUrbanoVO _v)
         {
             return new ServiciosUrbanosAppVO
             {
@@ -105,7 +111,7 @@ namespace Solsarex.FACT.App2.Herramientas
         /// Reverse of ServicioUrb2ServicioUrbApp with the same field list. A field added on one
         /// side must be added to both methods to survive a round trip.
         /// </summary>
-        public static ServicioUrbanoVO ServicioUrbApp2ServicioUrb(ServiciosUrbanosAppVO _v)
+        public static ServicioUrbanoVO ServicioUrbApp2ServicioUrb(this ServiciosUrbanosAppVO _v)
         {
             return new ServicioUrbanoVO
             {
@@ -127,7 +133,7 @@ namespace Solsarex.FACT.App2.Herramientas
         /// repeated in the Hist and Estado variants below, so a new field has to be added to all
         /// six address methods.
         /// </summary>
-        public static UrbanoDireccionAppVO UrbDireccion2UrbDireccionApp(UrbanoDireccionVO _v)
+        public static UrbanoDireccionAppVO UrbDireccion2UrbDireccionApp(this UrbanoDireccionVO _v)
         {
             return new UrbanoDireccionAppVO
             {
@@ -184,7 +190,7 @@ namespace Solsarex.FACT.App2.Herramientas
         /// Reverse of UrbDireccion2UrbDireccionApp, used to send the local address back to the
         /// server type.
         /// </summary>
-        public static UrbanoDireccionVO UrbDireccionApp2UrbDireccion(UrbanoDireccionAppVO _v)
+        public static UrbanoDireccionVO UrbDireccionApp2UrbDireccion(this UrbanoDireccionAppVO _v)
         {
             return new UrbanoDireccionVO
             {
@@ -239,7 +245,7 @@ namespace Solsarex.FACT.App2.Herramientas
         /// Produces the history-table copy of an address. It shares the same fields as the working
         /// copy, so it is a separate table row, not a different shape.
         /// </summary>
-        internal static HistUrbanoDireccionAppVO UrbDireccion2HistUrbanoDireccionApp(UrbanoDireccionVO _v)
+        internal static HistUrbanoDireccionAppVO UrbDireccion2HistUrbanoDireccionApp(this UrbanoDireccionVO _v)
         {
             return new HistUrbanoDireccionAppVO
             {
@@ -294,7 +300,7 @@ namespace Solsarex.FACT.App2.Herramientas
         /// Produces the status-table copy of an address, with the same field set as the working
         /// copy.
         /// </summary>
-        internal static EstadoUrbanoDireccionAppVO UrbDireccion2EstadoUrbanoDireccionApp(UrbanoDireccionVO _v)
+        internal static EstadoUrbanoDireccionAppVO UrbDireccion2EstadoUrbanoDireccionApp(this UrbanoDireccionVO _v)
         {
             return new EstadoUrbanoDireccionAppVO
             {
@@ -349,7 +355,7 @@ namespace Solsarex.FACT.App2.Herramientas
         /// Rebuilds the server address from a stored status row, so status entries can be sent with
         /// the full address data.
         /// </summary>
-        internal static UrbanoDireccionVO EstadoUrbanoDireccionApp2UrbDireccion(EstadoUrbanoDireccionAppVO _v)
+        internal static UrbanoDireccionVO EstadoUrbanoDireccionApp2UrbDireccion(this EstadoUrbanoDireccionAppVO _v)
         {
             return new UrbanoDireccionVO
             {
@@ -405,7 +411,7 @@ namespace Solsarex.FACT.App2.Herramientas
         /// <summary>
         /// Rebuilds the server address from a history row.
         /// </summary>
-        internal static UrbanoDireccionVO HistUrbanoDireccion2UrbanoDireccion(HistUrbanoDireccionAppVO _v)
+        internal static UrbanoDireccionVO HistUrbanoDireccion2UrbanoDireccion(this HistUrbanoDireccionAppVO _v)
         {
             return new UrbanoDireccionVO
             {
@@ -462,7 +468,7 @@ namespace Solsarex.FACT.App2.Herramientas
         /// Converts a local delivery copy to the server type. The local flag EsReferencia maps to
         /// the server's SoyReferencia; the names differ but they are the same value.
         /// </summary>
-        public static DistribucionVO DistApp2Dist(DistribucionAppVO _v)
+        public static DistribucionVO DistApp2Dist(this DistribucionAppVO _v)
         {
             return new DistribucionVO
             {
@@ -532,7 +538,7 @@ namespace Solsarex.FACT.App2.Herramientas
         /// Same mapping as DistApp2Dist, but from the history table, including the EsReferencia to
         /// SoyReferencia rename.
         /// </summary>
-        public static DistribucionVO DistHistApp2Dist(HistDistribucionAppVO _v)
+        public static DistribucionVO DistHistApp2Dist(this HistDistribucionAppVO _v)
         {
             return new DistribucionVO
             {
@@ -602,7 +608,7 @@ namespace Solsarex.FACT.App2.Herramientas
         /// Server to local delivery copy. Here SoyReferencia goes into EsReferencia, the reverse of
         /// DistApp2Dist.
         /// </summary>
-        public static DistribucionAppVO Dist2DistApp(DistribucionVO _v)
+        public static DistribucionAppVO Dist2DistApp(this DistribucionVO _v)
         {
             return new DistribucionAppVO
             {
@@ -672,7 +678,7 @@ namespace Solsarex.FACT.App2.Herramientas
         /// Server delivery to history copy, with the same SoyReferencia to EsReferencia rename as
         /// Dist2DistApp.
         /// </summary>
-        public static HistDistribucionAppVO Dist2DistHistApp(DistribucionVO _v)
+        public static HistDistribucionAppVO Dist2DistHistApp(this DistribucionVO _v)
         {
             return new HistDistribucionAppVO
             {
@@ -742,7 +748,7 @@ namespace Solsarex.FACT.App2.Herramientas
         /// Copies a server status entry to the local delivery-status table. Only these fields exist
         /// on the status row, so there is no Guid or address data.
         /// </summary>
-        public static EstadoDistribucionAppVO Estado2EstadoDistApp(EstadoVO _v)
+        public static EstadoDistribucionAppVO Estado2EstadoDistApp(this EstadoVO _v)
         {
             return new EstadoDistribucionAppVO
             {
@@ -768,7 +774,7 @@ namespace Solsarex.FACT.App2.Herramientas
         /// <summary>
         /// Reverse of Estado2EstadoDistApp with the same fields.
         /// </summary>
-        public static EstadoVO EstadoDistApp2Estado(EstadoDistribucionAppVO _v)
+        public static EstadoVO EstadoDistApp2Estado(this EstadoDistribucionAppVO _v)
         {
             return new EstadoVO
             {
@@ -1296,7 +1302,7 @@ namespace Solsarex.FACT.App2.Herramientas
         /// <summary>
         /// Copies only Codigo and Nombre of an urban incident type to the local list.
         /// </summary>
-        internal static UrbanoTipoIncidenciaAppVO UrbTipoInicidencia2UrbTipoInicidenciaApp(UrbanoIncidenciaTipoVO _v)
+        internal static UrbanoTipoIncidenciaAppVO UrbTipoInicidencia2UrbTipoInicidenciaApp(this UrbanoIncidenciaTipoVO _v)
         {
             return new UrbanoTipoIncidenciaAppVO
             {
@@ -1308,7 +1314,7 @@ namespace Solsarex.FACT.App2.Herramientas
         /// <summary>
         /// Reverse of UrbTipoInicidencia2UrbTipoInicidenciaApp. Only Codigo and Nombre are carried.
         /// </summary>
-        internal static UrbanoIncidenciaTipoVO UrbTipoInicidenciaApp2UrbTipoInicidencia(UrbanoTipoIncidenciaAppVO _v)
+        internal static UrbanoIncidenciaTipoVO UrbTipoInicidenciaApp2UrbTipoInicidencia(this UrbanoTipoIncidenciaAppVO _v)
         {
             return new UrbanoIncidenciaTipoVO
             {

@@ -351,7 +351,7 @@ namespace Solsarex.FACT.App2.Model
             {
                 Application.Current.Resources["MensajeroActivo"] = true;
                 Application.Current.Resources["AgenciaActivo"] = true;
-                Application.Current.Resources["CrmActivo"] = true;
+                Application.Current.Resources["CRMActivo"] = true;
                 Application.Current.Resources["ClientesActivo"] = true;
                 Application.Current.Resources["PuntoControlActivo"] = true;
                 Application.Current.Resources["DistribucionActivo"] = true;
@@ -360,7 +360,7 @@ namespace Solsarex.FACT.App2.Model
             {
                 Application.Current.Resources["MensajeroActivo"] = true;
                 Application.Current.Resources["AgenciaActivo"] = true;
-                Application.Current.Resources["CrmActivo"] = false;
+                Application.Current.Resources["CRMActivo"] = false;
                 Application.Current.Resources["ClientesActivo"] = false;
                 Application.Current.Resources["PuntoControlActivo"] = false;
                 Application.Current.Resources["DistribucionActivo"] = true;
@@ -369,7 +369,7 @@ namespace Solsarex.FACT.App2.Model
             {
                 Application.Current.Resources["MensajeroActivo"] = true;
                 Application.Current.Resources["AgenciaActivo"] = false;
-                Application.Current.Resources["CrmActivo"] = false;
+                Application.Current.Resources["CRMActivo"] = false;
                 Application.Current.Resources["ClientesActivo"] = false;
                 Application.Current.Resources["PuntoControlActivo"] = true;
                 Application.Current.Resources["DistribucionActivo"] = true;
@@ -378,7 +378,7 @@ namespace Solsarex.FACT.App2.Model
             {
                 Application.Current.Resources["MensajeroActivo"] = false;
                 Application.Current.Resources["AgenciaActivo"] = false;
-                Application.Current.Resources["CrmActivo"] = true;
+                Application.Current.Resources["CRMActivo"] = true;
                 Application.Current.Resources["ClientesActivo"] = true;
                 Application.Current.Resources["PuntoControlActivo"] = false;
                 Application.Current.Resources["DistribucionActivo"] = false;

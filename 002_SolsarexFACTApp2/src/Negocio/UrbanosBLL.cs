@@ -1,6 +1,5 @@
 using System;
 using Solsarex.Comun2.VO;
-using Solsarex.Comun2.VO.Imagenes;
 using Solsarex.FACT.WebApi2.VO;
 using Solsarex.FACT.App2.Datos.Local;
 using Solsarex.FACT.App2.Datos.Remoto;
@@ -165,7 +164,7 @@ namespace Solsarex.FACT.App2.Negocio
             // address list used when there is no server.
             if ((bool)forzarDesconexion)
             {
-                return await UrbLcl.UrbanoDirPendientesResultados(_ServicioNumero);
+                return await UrbLcl.UrbanoDirPendientes(_ServicioNumero);
             }
             else if (App.Core.HayServidor)
             {

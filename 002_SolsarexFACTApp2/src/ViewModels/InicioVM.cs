@@ -1,12 +1,11 @@
+using System.Linq;
 using System.Threading.Tasks;
 using Solsarex.Comun2.VO;
 using Solsarex.FACT.App2.Datos.Local;
 using Solsarex.FACT.App2.Negocio;
-using Solsarex.FACT.App2.Pages;
 using Solsarex.FACT.WebApi2.VO;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using static Solsarex.FACT.App2.Pages.ConfigPage;
 
 namespace Solsarex.FACT.App2.ViewModels
 {
@@ -234,6 +233,35 @@ namespace Solsarex.FACT.App2.ViewModels
             AppVersion = VersionTracking.CurrentVersion;
 
             return q;
+        }
+
+        /// <summary>
+        /// Deletes the Split OUT data: the work recorded on the device to be sent to the server
+        /// (distribution states, urban address states and control-point reads). Called when the
+        /// agency changes, because that work belongs to the previous agency.
+        /// </summary>
+        public async void LimpiarSplitOut()
+        {
+            var db = new SQLite.SQLiteAsyncConnection(App.Core.DbRuta, true);
+            var dst = new DistribucionesAppDAL();
+            dst.Ini(db);
+            var estados = await dst.DistribucionListadoEstados();
+            if (estados.Ok)
+                await dst.DistribucionEstadosEliminar(estados.Value.ToList());
+
+            var urb = new UrbanosAppDAL();
+            urb.Ini(db);
+            var estadosUrb = await urb.UrbanoListadoEstados();
+            if (estadosUrb.Ok)
+                foreach (var estado in estadosUrb.Value)
+                    await urb.UrbanoEstadoEliminar(estado);
+
+            var pnt = new PuntoControlAppDAL();
+            pnt.Ini(db);
+            var puntos = await pnt.PuntosListado();
+            if (puntos.Ok)
+                foreach (var punto in puntos.Value)
+                    await pnt.EliminarPuntoDeControl(punto.Identificador);
         }
 
         #endregion

@@ -1,7 +1,6 @@
 using Solsarex.Comun2.VO;
 using Solsarex.FACT.App2.Datos.Local;
 using Solsarex.FACT.App2.Negocio;
-using Solsarex.FACT.App2.Pages;
 using Solsarex.FACT.WebApi2.VO;
 using Xamarin.Forms;
 

@@ -3,12 +3,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Solsarex.FACT.App2.ViewModels;
 using Solsarex.FACT.App2.Views;
-using Solsarex.Comun2.VO.Functions.Comun;
 using Plugin.Media.Abstractions;
-using FACT.WebApi2.VO;
-using FACT.WebApi2.VO.Configuration;
-using Solsarex.Comun2.VO.Functions;
-using FACT.WebApi2.VO.Categorias;
 using Plugin.Media;
 
 namespace Solsarex.FACT.App2.Views

@@ -1,9 +1,7 @@
 using System;
 using Acr.UserDialogs;
 using Solsarex.FACT.App2.Controles;
-using Solsarex.FACT.App2.Services;
 using Solsarex.FACT.App2.ViewModels;
-using Solsarex.FACT.App2.Helpers;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -11,14 +11,14 @@ namespace Solsarex.FACT.App2.Views
 		bool MisEmpresas { get; set; }
 
 		CrmEmpresasPageVM vm { get; set; }
-		public CrmEmpresasPage (bool _MisEmpresas=false)
+		public CrmEmpresasPage (bool MostrarMias=false)
 		{
 			InitializeComponent ();
 			// The XAML also declares a CrmEmpresasPageVM as BindingContext; this assignment
 			// replaces it after InitializeComponent, so bindings and vm refer to the same
 			// instance.
 			BindingContext = vm = new CrmEmpresasPageVM ();
-			MisEmpresas = _MisEmpresas;
+			MisEmpresas = MostrarMias;
 		}
 
 

@@ -3,11 +3,8 @@ using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
-using AccesoAutomaticoWebApi;
 
 using Solsarex.FACT.App2.Convertidores;
-using Solsarex.FACT.App2.DependencyInterface;
-using Solsarex.FACT.App2.Extensions;
 using Solsarex.FACT.App2.ViewModels;
 using Solsarex.FACT.WebApi2.VO;
 

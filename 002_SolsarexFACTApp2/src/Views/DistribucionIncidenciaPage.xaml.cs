@@ -3,12 +3,9 @@ using Solsarex.FACT.WebApi2.VO;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Solsarex.FACT.App2.Datos.Remoto;
-using static Solsarex.FACT.App2.Datos.Local.Const;
 using Solsarex.FACT.App2.ViewModels;
 using Solsarex.FACT.App2.Negocio;
-using Solsarex.FACT.App2.Negocio.Base;
 using Solsarex.FACT.App2.Datos.Local;
-using FACT.WebApi2.VO.Used;
 using Acr.UserDialogs;
 
 namespace Solsarex.FACT.App2.Views

@@ -7,6 +7,12 @@ namespace Solsarex.FACT.App2.Views {
     
     public partial class DistribucionesPage : global::Xamarin.Forms.ContentPage {
         
+        // The named elements, as the page's XAML would declare them.
+        private SearchBar FiltroTexto;
+        private Picker FiltroPicker;
+        private Button imgCombo, ButtonScanner, ButtonScanner2;
+        private CollectionView ItemsListView;
+
         /// <summary>
         /// Resources must be filled before any BuscarRecursoEstatico call below. Otherwise the page
         /// keys fall through to application resources.
@@ -161,11 +167,7 @@ namespace Solsarex.FACT.App2.Views {
             });
             ItemsListView.Header = sinResultados;
 
-            var plantilla = new DataTemplate();
-            var cargadorPlantilla = new ItemTemplateLoader();
-            cargadorPlantilla.parentValues = new object[] { plantilla, ItemsListView, cuerpo, contenedor, marco, this };
-            cargadorPlantilla.root = this;
-            ((IDataTemplate)plantilla).LoadTemplate = cargadorPlantilla.LoadDataTemplate;
+            var plantilla = new DataTemplate(CrearPlantillaDistribucion);
             ItemsListView.ItemTemplate = plantilla;
             cuerpo.Children.Add(ItemsListView);
 

@@ -1,18 +1,14 @@
 using System;
 
-using SOLSAREX.Comun.DiversosWM;
 using Solsarex.Comun2.VO;
 using Xamarin.Forms;
 
 using Solsarex.FACT.App2.ViewModels;
 using Solsarex.FACT.App2.Models;
-using Solsarex.Comun2.Logica;
 using Solsarex.FACT.WebApi2.VO;
 using System.Drawing;
 using Color = Xamarin.Forms.Color;
-using static Solsarex.Comun2.UI2.Entorno2;
 using Solsarex.FACT.App2;
-using SOLSAREX.Comun.CachingWM;
 
 namespace Solsarex.FACT.App2.Views
 {

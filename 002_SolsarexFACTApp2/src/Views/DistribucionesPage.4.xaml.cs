@@ -1,16 +1,13 @@
 using Newtonsoft.Json;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using Solsarex.FACT.App2.Helpers;
 using Solsarex.FACT.App2.ViewModels;
-using Solsarex.WebApi2.VO;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Solsarex.FACT.App2.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DistribucionesPage : ContentPage
     {
         /// <summary>

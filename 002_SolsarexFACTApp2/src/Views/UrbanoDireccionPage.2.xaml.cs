@@ -4,33 +4,28 @@ using System.Net;
 using System.Net.Http;
 using System.Security.Cryptography;
 using Acr.UserDialogs;
-using Solsarex.Comun2.VO.Comun;
-using Solsarex.FACT.App2.Auxiliares;
-using Solsarex.FACT.App2.Servicios;
-using Solsarex.Comun2.VO.Conductor;
 using Solsarex.FACT.App2.ViewModels;
-using Solsarex.FACT.VO.App;
-using Solsarex.FACT.VO.App.ENUM;
 using Plugin.Media;
 using Plugin.Media.Abstractions;
 using Plugin.SimpleAudioPlayer;
 using Plugin.Settings;
 using SignaturePad.Forms;
-using Solsarex.FACT.App2.Auxiliares.BaseDatos;
-using Solsarex.FACT.App2.Auxiliares.Popup;
-using Solsarex.FACT.VO.WebApi2;
-using Solsarex.Comun2.Servicios;
 using Solsarex.Comun2.VO;
 using Solsarex.FACT.App2.Convertidores;
-using Solsarex.FACT.App2.CustomElements;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using Solsarex.FACT.App2.Auxiliares.PruebaLocalizacion;
 
 namespace Solsarex.FACT.App2.Views
 {
     public partial class UrbanoDireccionPage : ContentPage
     {
+        // The named elements, as the page's XAML would declare them.
+        private StackLayout stackPrincipal, stackDeAbajo, panelFirma;
+        private ScrollView scrollPrincipal;
+        private Entry txtDNI;
+        private Button TomarFotoButton, FinalizarButton, DesFinalizarButton, IncidenciaButton;
+        private SignaturePadView FirmaPAD;
+
         /// <summary>
         /// Builds the whole page in code. The converters are created once and shared: they go into
         /// Resources and are also passed straight to the bindings below. Bindings resolve against
@@ -47,7 +42,7 @@ namespace Solsarex.FACT.App2.Views
 
             Appearing += ContentPage_Appearing;
             BackgroundColor = (Color)Recurso("PrimarySendingBay");
-            SetBinding(Page.TitleProperty, "Titulo");
+            this.SetBinding(Page.TitleProperty, "Titulo");
             BindingContext = new UrbanoDireccionVM();
 
             stackPrincipal = new StackLayout { VerticalOptions = LayoutOptions.FillAndExpand };
@@ -529,32 +524,7 @@ namespace Solsarex.FACT.App2.Views
             fila.Children.Add(marca);
         }
 
-        protected override void OnAppearing()
-        {
-            base.OnAppearing();
-            (this.BindingContext as UrbanoDireccionVM).Appear();
-        }
-
-        protected override bool OnBackButtonPressed()
-        {
-            (this.BindingContext as UrbanoDireccionVM).VolverPagina();
-            // Returning true stops the default back navigation; the view model's VolverPagina
-            // decides what happens instead.
-            return true;
-        }
-
         private string miLocalizacion;
-
-        /// <summary>
-        /// The button's text is the full address shown to the driver, and it becomes the search
-        /// query for the map app chosen next.
-        /// </summary>
-        private void ButtonNavegar_Clicked(object sender, EventArgs e)
-        {
-            miLocalizacion = ((Button)sender).Text;
-
-            NavegarContacto();
-        }
 
         private void NavegarContacto()
         {
@@ -600,15 +570,6 @@ namespace Solsarex.FACT.App2.Views
             }
         }
 
-        private void ButtonLlamar_Clicked(object sender, EventArgs e)
-        {
-            // Reuses miLocalizacion to hold the phone number. It is overwritten on every tap, so
-            // it is never stale between the map and the dialer.
-            miLocalizacion = ((Button)sender).Text;
-
-            LlamarContacto();
-        }
-
         private void LlamarContacto()
         {
             try
@@ -623,47 +584,8 @@ namespace Solsarex.FACT.App2.Views
             }
         }
 
-        public void ContentPage_Appearing(object sender, EventArgs e)
-        {
-            // Re-enables the photo button on every appearance, overriding its FinalizarActivo
-            // binding until that property next changes.
-            TomarFotoButton.IsEnabled = true;
-        }
-
-        private async void FinalizarButton_Clicked(object sender, EventArgs e)
-        {
-            // A false result means the view model rejected the data. Desbloquear is then awaited
-            // so the screen does not stay locked.
-            if ((BindingContext as UrbanoDireccionVM).ComprobarActualizarDireccion() == false)
-            {
-                await (BindingContext as UrbanoDireccionVM).Desbloquear();
-            }
-        }
-
-        private async void IncidenciaButton_Clicked(object sender, EventArgs e)
-        {
-            if ((BindingContext as UrbanoDireccionVM).ComprobarActualizarIncidencia() == false)
-            {
-                await (BindingContext as UrbanoDireccionVM).Desbloquear();
-            }
-        }
-
-        private async void DesFinalizarButton_Clicked(object sender, EventArgs e)
-        {
-            await (this.BindingContext as UrbanoDireccionVM).DesfinRegistroDireccion();
-        }
-
-        private void Entry_Focused(object sender, FocusEventArgs e)
-        {
-            scrollPrincipal.ScrollToAsync(stackPrincipal, ScrollToPosition.End, true);
-        }
-
         #region Fotos
 
-        private async void TomarFotoButton_Clicked(object sender, EventArgs e)
-        {
-            await (BindingContext as UrbanoDireccionVM).TomarFoto();
-        }
 
         #endregion
 

@@ -2,7 +2,6 @@ using SQLite;
 using System;
 using System.Collections.Generic;
 using Solsarex.Comun2.VO;
-using Solsarex.FACT.App2.Contratos;
 using Solsarex.FACT.WebApi2.VO;
 using System.Threading.Tasks;
 using Solsarex.FACT.App2.VO;

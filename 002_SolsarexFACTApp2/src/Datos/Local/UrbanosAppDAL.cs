@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Solsarex.Comun2.VO;
-using Solsarex.FACT.App2.Datos.Local.SQLLite;
 using Solsarex.FACT.App2.Herramientas;
 using Solsarex.FACT.App2.VO;
 using Solsarex.FACT.WebApi2.VO;
@@ -18,7 +17,7 @@ namespace Solsarex.FACT.App2.Datos.Local
   /// Local SQLite implementation of IUrbanosDAL. Most methods block on .Result and return a
   /// completed task, so callers get no real asynchrony.
   /// </summary>
-  internal class UrbanosAppDAL : WebApi2.IUrbanosDAL
+  internal class UrbanosAppDAL : Datos.IUrbanosDAL
   {
     /// <summary>
     /// Base de datos 
@@ -304,7 +303,7 @@ namespace Solsarex.FACT.App2.Datos.Local
       return Task.FromResult(vRet);
     }
 
-    public Task<UrbanoDirsResultVO> UrbanoDirPendientesResultados(long _ServicioNumero)
+    public Task<UrbanoDirsResultVO> UrbanoDirPendientes(long _ServicioNumero)
     {
       UrbanoDirsResultVO vRet = new UrbanoDirsResultVO();
       vRet.Ok = true;

@@ -8,7 +8,7 @@ using Solsarex.FACT.App2.VO;
 namespace Solsarex.FACT.App2.Datos.Local
 {
   /// <summary>
-  /// Para manejar la tabla o clase "FactAppConfig"
+  /// Para manejar la tabla o clase "Urls"
   /// </summary>
   internal class UrlsDAL
   {
@@ -42,8 +42,8 @@ namespace Solsarex.FACT.App2.Datos.Local
     /// <returns>Lista de registos</returns>
     public Task<List<UrlVO>> Listado2(int _v)
     {
-      // The table name is FactAppConfig, as mapped for UrlVO, not UrlVO.
-      return Db.QueryAsync<UrlVO>("SELECT * FROM FactAppConfig WHERE Id = @Id", _v);
+      // The table name is Urls, as mapped for UrlVO, not UrlVO.
+      return Db.QueryAsync<UrlVO>("SELECT * FROM Urls WHERE Id = @Id", _v);
     }
     /// <summary>
     /// Consulta de un registro de unica vez
@@ -94,7 +94,7 @@ namespace Solsarex.FACT.App2.Datos.Local
     /// <returns>Existe?</returns>
     public Task<bool> Existe(string _v)
     {
-      Task<List<UrlVO>> vCon = Db.QueryAsync<UrlVO>("SELECT * FROM FactAppConfig WHERE Url = ? ", _v);
+      Task<List<UrlVO>> vCon = Db.QueryAsync<UrlVO>("SELECT * FROM Urls WHERE Url = ? ", _v);
       var vV = vCon.Exception;
       // Blocks on the query. A query failure throws here instead of returning false.
       if (vCon.Result.Count > 0)
