@@ -37,7 +37,8 @@ namespace FactApp2.Tests
     /// </summary>
     public class Sesion
     {
-        static Sesion()
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void TelefonoLimpio()
         {
             // A clean phone for the whole run: settings, SQLite and offline files live under this HOME.
             var home = Path.Combine(Path.GetTempPath(), "factapp2-tests-" + Environment.ProcessId);
