@@ -101,8 +101,5 @@ namespace FactWebApi
                 return R(true, "Incidencia registrada", 1);
             });
         }
-
-        /// <summary>Today's figures for the agency screen: Si/No is "with a courier" for shipments and pickup requests,
-        /// "finished" for urban services and for distribution as a whole.</summary>
     }
 }

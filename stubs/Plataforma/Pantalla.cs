@@ -19,6 +19,7 @@ namespace Plataforma
         readonly ConditionalWeakTable<ImageSource, object> dibujadas = new ConditionalWeakTable<ImageSource, object>();
         readonly List<object> numerados = new List<object>();
         Page mostrada;
+        internal bool ImagenNueva; // a picture was loaded in the last drawing, which may change the page
         VisualElement foco;
         bool menu;
 
@@ -87,7 +88,7 @@ namespace Plataforma
                 lineas.Add("== menú ==");
                 foreach (var item in shell?.Items ?? Enumerable.Empty<ShellItem>())
                 {
-                    var ruta = "//" + Ruta(item);
+                    var ruta = item is IMenuItemController ? "(acción)" : "//" + Ruta(item);
                     lineas.Add(item.IsVisible && Shell.GetFlyoutItemIsVisible(item) ? $"{Numero(item)} {item.Title}  {ruta}" : $"    {item.Title}  {ruta}  (oculto)");
                 }
             }
@@ -143,31 +144,46 @@ namespace Plataforma
                     {
                         dibujadas.Add(ss, null);
                         ss.Stream(CancellationToken.None).Result?.Dispose();
+                        ImagenNueva = true;
                     }
                     piezas.Add("(imagen)");
                     return;
+                case Image im when im.Source is FileImageSource fs: piezas.Add($"({fs.File})"); return;
                 case Button b: piezas.Add($"{n()} <{(string.IsNullOrEmpty(b.Text) ? (b.ImageSource as FileImageSource)?.File : b.Text)}>"); return;
                 case ImageButton ib: piezas.Add($"{n()} <{(ib.Source as FileImageSource)?.File ?? "imagen"}>"); return;
                 case Entry en: piezas.Add($"{n()} entrada «{(en.IsPassword && !string.IsNullOrEmpty(en.Text) ? "•••" : en.Text)}» ({en.Placeholder})"); return;
                 case Editor ed: piezas.Add($"{n()} texto «{ed.Text}» ({ed.Placeholder})"); return;
                 case SearchBar sb: piezas.Add($"{n()} buscar «{sb.Text}» ({sb.Placeholder})"); return;
                 case Picker pk: piezas.Add($"{n()} selector {pk.Title}: {(pk.SelectedIndex >= 0 ? pk.Items[pk.SelectedIndex] : "—")} ({pk.Items.Count} opciones)"); return;
-                case DatePicker dp: piezas.Add("fecha " + dp.Date.ToString("dd/MM/yyyy")); return;
-                case TimePicker tp: piezas.Add("hora " + tp.Time.ToString(@"hh\:mm")); return;
+                case DatePicker dp: piezas.Add($"{n()} fecha {dp.Date:dd/MM/yyyy}"); return;
+                case TimePicker tp: piezas.Add($"{n()} hora {tp.Time:hh\\:mm}"); return;
                 case Switch sw: piezas.Add($"{n()} interruptor: {(sw.IsToggled ? "sí" : "no")}"); return;
                 case CheckBox cb: piezas.Add($"{n()} casilla: {(cb.IsChecked ? "[x]" : "[ ]")}"); return;
                 case ListView lv:
                     var celdas = ((ITemplatedItemsView<Cell>)lv).TemplatedItems;
-                    piezas.Add($"{sangria}{n()} lista ({celdas.Count})");
-                    Extra(lv.Header, piezas, sangria);
+                    piezas.Add($"{sangria}{n()} lista ({celdas.Count}){(lv.IsRefreshing ? " refrescando" : "")}");
+                    Extra(((IListViewController)lv).HeaderElement ?? lv.Header, piezas, sangria);
                     for (int i = 0; i < celdas.Count; i++) Fila(celdas[i], i, piezas, sangria);
-                    Extra(lv.Footer, piezas, sangria);
+                    Extra(((IListViewController)lv).FooterElement ?? lv.Footer, piezas, sangria);
                     return;
                 case CollectionView cv:
                     var items = cv.ItemsSource?.Cast<object>().ToList() ?? new List<object>();
-                    piezas.Add($"{sangria}{n()} lista ({items.Count})");
+                    piezas.Add($"{sangria}{n()} lista ({items.Count}){(e.Parent is RefreshView rv && rv.IsRefreshing ? " refrescando" : "")}");
+                    Extra(Cabecera(cv, cv.Header), piezas, sangria);
                     if (items.Count == 0) Extra(cv.EmptyView, piezas, sangria);
                     for (int i = 0; i < items.Count; i++) Fila(Celda(cv, items[i]), i, piezas, sangria);
+                    Extra(Cabecera(cv, cv.Footer), piezas, sangria);
+                    return;
+                case SwipeView sw:
+                    Vista(sw.Content, piezas, sangria);
+                    foreach (var a in new[] { sw.LeftItems, sw.RightItems, sw.TopItems, sw.BottomItems }.SelectMany(x => x))
+                        if (a is SwipeItem si && si.IsVisible) piezas.Add($"{(si.IsEnabled ? Numero(si) : "(inactivo)")} <{si.Text}>");
+                        else if (a is SwipeItemView siv && siv.IsVisible)
+                        {
+                            var t = new List<string>();
+                            Vista(siv.Content, t, "");
+                            piezas.Add((siv.IsEnabled ? Numero(siv) : "(inactivo)") + " <" + string.Join(" ", t) + ">");
+                        }
                     return;
                 case TableView tv:
                     foreach (var seccion in tv.Root)
@@ -197,7 +213,17 @@ namespace Plataforma
                 case View v: Vista(v, textos, sangria + "  "); break;
                 default: textos.Add(celda?.ToString()); break;
             }
+            // The actions a long press shows on the cell.
+            if (celda is Cell c && c.HasContextActions)
+                foreach (var m in c.ContextActions) textos.Add($"{(m.IsEnabled ? Numero(m) : "(inactivo)")} <{m.Text}>");
             piezas.Add(sangria + "  " + (i >= 0 ? (i + 1) + ") " : "") + string.Join(" ", textos));
+        }
+
+        // The renderer makes a header or footer view a child of the list, so it binds to the list's context.
+        static object Cabecera(ItemsView cv, object o)
+        {
+            if (o is View v && v.Parent == null) cv.AddLogicalChild(v);
+            return o;
         }
 
         object Celda(ItemsView cv, object item)
@@ -224,12 +250,18 @@ namespace Plataforma
                 case "tocar": Tocar(el); break;
                 case "escribir" when el is InputView iv:
                     if (foco != iv) { Enfocar(foco, false); Enfocar(iv, true); foco = iv; }
-                    iv.Text = arg;
+                    // A literal \n is the Enter key (a hardware scanner ends each read with it): a new line in an editor, none in an entry.
+                    iv.Text = arg.Replace("\\n", iv is Editor ? "\n" : "");
                     break;
+                // The date or time dialog: the renderer sets the value the user chose.
+                case "escribir" when el is DatePicker dp && DateTime.TryParseExact(arg, "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out var f):
+                    ((IElementController)dp).SetValueFromRenderer(DatePicker.DateProperty, f); break;
+                case "escribir" when el is TimePicker tp && TimeSpan.TryParseExact(arg, @"h\:mm", CultureInfo.InvariantCulture, out var h):
+                    ((IElementController)tp).SetValueFromRenderer(TimePicker.TimeProperty, h); break;
                 case "elegir" when el is Picker pk && int.TryParse(arg, out var i): pk.SelectedIndex = i - 1; break;
                 case "elegir" when el is Picker pk: Telefono.Aviso(string.Concat(pk.Items.Select((o, i) => $"  {i + 1}) {o}\n")).TrimEnd()); break;
                 case "item" when int.TryParse(arg, out var i): Item(el, i - 1); break;
-                case "refrescar" when el is ListView lv: lv.BeginRefresh(); break;
+                case "refrescar": Refrescar(el); break;
                 case "menu": menu = true; break;
                 case "ir": Shell.Current.GoToAsync(resto); break;
                 case "volver":
@@ -259,8 +291,9 @@ namespace Plataforma
             switch (el)
             {
                 case IButtonController b: b.SendClicked(); break;
-                case IMenuItemController m: m.Activate(); break;
+                case ISwipeItem si: si.OnInvoked(); break;
                 case ShellItem item: ((IShellController)Shell.Current).OnFlyoutItemSelected(item); break;
+                case IMenuItemController m: m.Activate(); break;
                 case Switch sw: sw.IsToggled = !sw.IsToggled; break;
                 case CheckBox cb: cb.IsChecked = !cb.IsChecked; break;
                 case View v when v.GestureRecognizers.OfType<TapGestureRecognizer>().Any():
@@ -268,6 +301,17 @@ namespace Plataforma
                     break;
                 default: Telefono.Aviso("(no se puede tocar)"); break;
             }
+        }
+
+        // A pull on a list: the ListView's own pull-to-refresh, or the RefreshView around the view.
+        void Refrescar(object el)
+        {
+            var rv = (el as Element)?.Parent as RefreshView;
+            if (el is ListView lv && lv.IsPullToRefreshEnabled && ((IListViewController)lv).RefreshAllowed && !lv.IsRefreshing)
+                ((IListViewController)lv).SendRefreshing();
+            else if (rv != null && rv.IsEnabled && !rv.IsRefreshing)
+                rv.SetValueFromRenderer(RefreshView.IsRefreshingProperty, true);
+            else Telefono.Aviso(el is ListView || rv != null ? "(la lista no se deja refrescar ahora)" : "(no es una lista que se refresque)");
         }
 
         void Item(object el, int i)

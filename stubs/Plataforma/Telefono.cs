@@ -85,6 +85,26 @@ namespace Plataforma
         string Mostrar(TimeSpan esperar)
         {
             if (esperar > TimeSpan.Zero) ui.Adelantar(esperar);
+            string texto = null;
+            // A picture loads when it is first drawn; what its loading changes shows in the next drawing.
+            do
+            {
+                Esperar(esperar);
+                pantalla.ImagenNueva = false;
+                ui.Send(_ => texto = pantalla.Dibujar(Abierta()), null);
+            }
+            while (pantalla.ImagenNueva);
+            lock (salida)
+            {
+                texto = salida + texto;
+                salida.Clear();
+            }
+            return texto;
+        }
+
+        // Until the UI thread is quiet: nothing left to run, or only async work still going for a while.
+        void Esperar(TimeSpan esperar)
+        {
             var limite = DateTime.UtcNow + TimeSpan.FromSeconds(30);
             var maxOcupado = TimeSpan.FromSeconds(Math.Min(10, Math.Max(2, esperar.TotalSeconds)));
             DateTime? quieto = null, vacio = null;
@@ -96,14 +116,6 @@ namespace Plataforma
                 if (ahora - quieto >= TimeSpan.FromMilliseconds(150) || ahora - vacio >= maxOcupado) break;
                 Thread.Sleep(10);
             }
-            string texto = null;
-            ui.Send(_ => texto = pantalla.Dibujar(Abierta()), null);
-            lock (salida)
-            {
-                texto = salida + texto;
-                salida.Clear();
-            }
-            return texto;
         }
 
         internal static void Aviso(string linea) { lock (salida) salida.AppendLine(linea); }

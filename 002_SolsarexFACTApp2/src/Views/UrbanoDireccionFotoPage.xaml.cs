@@ -13,7 +13,7 @@ namespace Solsarex.FACT.App2.Views
         UrbanoDireccionFotoVM vm;
         UrbanosBLL bl;
 
-        public UrbanoDireccionFotoPage(UrbanoDireccionVO _Dir)
+        public UrbanoDireccionFotoPage(UrbanoDireccionVO _Dir, UrbanosBLL _bl)
         {
             InitializeComponent();
             vm = new UrbanoDireccionFotoVM();
@@ -21,8 +21,8 @@ namespace Solsarex.FACT.App2.Views
             // The context is set after Dir, so bindings such as Titulo see the address from the
             // first layout.
             BindingContext = vm;
-            bl = new UrbanosBLL();
-            bl.Ini();
+            // The address page's own BLL, so the upload reaches its AlUrbanoSubirImagen.
+            bl = _bl;
         }
         
         private async void TomarFotoButton_Clicked(object sender, EventArgs e)

@@ -272,7 +272,7 @@ namespace Solsarex.FACT.App2.Views
         }
         private async void TomarFotoButton_Clicked(object sender, EventArgs e)
         {
-            await Navigation.PushAsync(new UrbanoDireccionFotoPage(vm.Dir));
+            await Navigation.PushAsync(new UrbanoDireccionFotoPage(vm.Dir, bl));
         }
         //Util
         //Escuchar Entry focus y poner el cursor al final.
