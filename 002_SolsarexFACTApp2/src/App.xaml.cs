@@ -53,6 +53,7 @@ namespace Solsarex.FACT.App2
             Core.DistribucionIncidenciasCantidad = 0;
 
             var locationRequest = new GeolocationRequest(GeolocationAccuracy.Best, TimeSpan.FromSeconds(10));
+            Core.GeoLocationRequest = locationRequest;
             Core.FactWebApiCompatible = "2.0.0.0";
 
             // Conectividad runs only when the network changes, not once at start-up.
@@ -566,8 +567,6 @@ namespace Solsarex.FACT.App2
                 {
                     Application.Current.Resources["MensajeroActivo"] = true;
                     Application.Current.Resources["PuntoControlActivo"] = true;
-                    // AutoAsignacionActivo is not declared in App.xaml. This line adds it to the
-                    // resources at run time.
                     Application.Current.Resources["AutoAsignacionActivo"] = true;
                     Application.Current.Resources["DistribucionActivo"] = true;
                 }

@@ -27,5 +27,11 @@ namespace Solsarex.FACT.App2
             // InicioPage access screen.
             await Shell.Current.GoToAsync("//InicioPage");
         }
+
+        private async void OnVersionDescargaClicked(object sender, EventArgs e)
+        {
+            // VersionDescargaPage closes itself with PopModalAsync.
+            await Shell.Current.Navigation.PushModalAsync(new Views.VersionDescargaPage());
+        }
     }
 }

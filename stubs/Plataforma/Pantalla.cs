@@ -148,7 +148,9 @@ namespace Plataforma
                     }
                     piezas.Add("(imagen)");
                     return;
-                case Image im when im.Source is FileImageSource fs: piezas.Add($"({fs.File})"); return;
+                case Image im when im.Source is FileImageSource fs:
+                    if (!string.IsNullOrEmpty(fs.File)) piezas.Add($"({fs.File})");
+                    return;
                 case Button b: piezas.Add($"{n()} <{(string.IsNullOrEmpty(b.Text) ? (b.ImageSource as FileImageSource)?.File : b.Text)}>"); return;
                 case ImageButton ib: piezas.Add($"{n()} <{(ib.Source as FileImageSource)?.File ?? "imagen"}>"); return;
                 case Entry en: piezas.Add($"{n()} entrada «{(en.IsPassword && !string.IsNullOrEmpty(en.Text) ? "•••" : en.Text)}» ({en.Placeholder})"); return;

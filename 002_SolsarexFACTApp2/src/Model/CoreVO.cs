@@ -255,6 +255,7 @@ namespace Solsarex.FACT.App2.Model
                     return;
                 _urbanosPendientesCantidadTexto = value;
                 OnPropertyChanged("urbanosPendientesCantidadTexto");
+                Application.Current.Resources["Core.UrbanosPendientesCantidadTexto"] = value;
             }
         }
 
@@ -294,6 +295,7 @@ namespace Solsarex.FACT.App2.Model
                     return;
                 _distribucionPendientesCantidadTexto = value;
                 OnPropertyChanged("distribucionPendientesCantidadTexto");
+                Application.Current.Resources["Core.DistribucionPendientesCantidadTexto"] = value;
             }
         }
 
@@ -333,6 +335,7 @@ namespace Solsarex.FACT.App2.Model
                     return;
                 _distribucionIncidenciasCantidadTexto = value;
                 OnPropertyChanged("distribucionIncidenciasCantidadTexto");
+                Application.Current.Resources["Core.DistribucionIncidenciasCantidadTexto"] = value;
             }
         }
 

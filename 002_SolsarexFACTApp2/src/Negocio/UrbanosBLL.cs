@@ -38,6 +38,7 @@ namespace Solsarex.FACT.App2.Negocio
             Db = new SQLite.SQLiteAsyncConnection(App.Core.DbRuta, true);
             UrbLcl = new UrbanosAppDAL();
             UrbLcl.Ini(Db);
+            UrbLcl.AlSubirImagen += DAL_Urbano_AlSubirImagen;
 
             UrbRmt = new UrbanosDAL();
             UrbRmt.AlSubirImagen += DAL_Urbano_AlSubirImagen;

@@ -84,6 +84,7 @@ namespace Solsarex.FACT.App2.ViewModels
                 V.GestionProximaFecha = DateTime.Now;
                 V.GestionProximaHora = DateTime.Now;
             }
+            AceptarActivo = true;
         }
 
         /// <summary>
@@ -137,6 +138,8 @@ namespace Solsarex.FACT.App2.ViewModels
             {
                 _v = value;
                 OnPropertyChanged("V");
+                OnPropertyChanged("GestionHoraEnTime");
+                OnPropertyChanged("GestionProximaHoraEnTime");
             }
         }
         public DateTime FechaMinima
@@ -186,6 +189,25 @@ namespace Solsarex.FACT.App2.ViewModels
                 _FechaProxMaxima = value;
                 OnPropertyChanged("FechaProxMaxima");
             }
+        }
+        /// <summary>
+        /// The time pickers work on a TimeSpan; these carry it into the hour of V's DateTime fields.
+        /// </summary>
+        public TimeSpan GestionHoraEnTime
+        {
+            get { return V.GestionHora.TimeOfDay; }
+            set { V.GestionHora = V.GestionHora.Date + value; OnPropertyChanged("GestionHoraEnTime"); }
+        }
+        public TimeSpan GestionProximaHoraEnTime
+        {
+            get { return V.GestionProximaHora.TimeOfDay; }
+            set { V.GestionProximaHora = V.GestionProximaHora.Date + value; OnPropertyChanged("GestionProximaHoraEnTime"); }
+        }
+        bool _AceptarActivo;
+        public bool AceptarActivo
+        {
+            get { return _AceptarActivo; }
+            set { _AceptarActivo = value; OnPropertyChanged("AceptarActivo"); }
         }
         public bool Activo
         {

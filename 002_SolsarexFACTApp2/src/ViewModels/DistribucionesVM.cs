@@ -31,6 +31,8 @@ namespace Solsarex.FACT.App2.ViewModels
         public INavigation Navigation { get; set; }
         public ICommand ScannerCommand { get; set; }
         public ICommand ScannerReferenciaCommand { get; set; }
+        /// <summary>True while the scanner page is open, so the list page does not reload over the read's list on return.</summary>
+        public bool Escaneando { get; set; }
         #region Ocutos
 
         string _BarcodeText;
@@ -191,6 +193,7 @@ namespace Solsarex.FACT.App2.ViewModels
 
             // The result handler is attached only after the push completes, so a code read before
             // that point is not reported.
+            Escaneando = true;
             await Navigation.PushAsync(page);
 
             page.OnScanResult += (result) =>
@@ -278,6 +281,7 @@ namespace Solsarex.FACT.App2.ViewModels
             };
 
 
+            Escaneando = true;
             await Navigation.PushAsync(page);
 
             page.OnScanResult += (result) =>

@@ -20,6 +20,8 @@ namespace Solsarex.FACT.App2.ViewModels
             Titulo = "Sistema";
             _dispositivo = string.Empty;
             _geolocalizacion =new Location();
+            bl = new BLL();
+            bl.Ini();
         }
         SistemaVO _sistema;
         public SistemaVO Sistema

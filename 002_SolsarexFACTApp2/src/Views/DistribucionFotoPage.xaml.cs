@@ -13,7 +13,11 @@ namespace Solsarex.FACT.App2.Views
         private DistribucionFotoVM vm;
         private DistribucionesBLL bl;
 
-        public DistribucionFotoPage(DistribucionVO _Dis)
+        /// <summary>
+        /// _bl is the detail page's BLL, so the detail hears this page's upload through its
+        /// AlDistribucionSubirImagen.
+        /// </summary>
+        public DistribucionFotoPage(DistribucionVO _Dis, DistribucionesBLL _bl)
         {
             InitializeComponent();
           
@@ -21,9 +25,7 @@ namespace Solsarex.FACT.App2.Views
             vm.Dis = _Dis;
             this.BindingContext = vm;
 
-            bl = new DistribucionesBLL();           
-            // Ini runs once here, before any upload can be started from this page.
-            bl.Ini();
+            bl = _bl;
 
         }
 

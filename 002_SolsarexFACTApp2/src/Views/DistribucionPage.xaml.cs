@@ -456,6 +456,8 @@ namespace Solsarex.FACT.App2.Views
                 vm.Dis.Estado = _o.Estado;
                 vm.Dis.EstadoFecha = _o.EstadoFecha;
                 vm.Dis.EstadoDetalle = _o.EstadoDetalle;
+                // EstadoEnLetras is not notified with Estado; setting Dis again refreshes the shown state.
+                vm.Dis = vm.Dis;
 
                 await Navigation.PopAsync();
             };
@@ -548,7 +550,7 @@ namespace Solsarex.FACT.App2.Views
 
         private async void TomarFotoButton_Clicked(object sender, EventArgs e)
         {
-            var distFoto = new DistribucionFotoPage(vm.Dis);
+            var distFoto = new DistribucionFotoPage(vm.Dis, bl);
 
             await Navigation.PushAsync(distFoto);
         }

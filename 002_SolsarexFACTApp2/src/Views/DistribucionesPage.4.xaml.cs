@@ -142,7 +142,13 @@ namespace Solsarex.FACT.App2.Views
             contenido.Children.Add(referencias);
 
             marco.Content = contenido;
-            return marco;
+
+            // Swiping a card offers entering the service or rejecting it (with its confirmation).
+            var entrar = new SwipeItem { Text = "Entrar", BackgroundColor = Color.LightGreen };
+            entrar.Invoked += OnEntrarItemClicked;
+            var rechazar = new SwipeItem { Text = "Rechazar", BackgroundColor = Color.Red, IsDestructive = true };
+            rechazar.Invoked += OnRechazarItemClicked;
+            return new SwipeView { RightItems = new SwipeItems { entrar, rechazar }, Content = marco };
         }
 
         /// <summary>

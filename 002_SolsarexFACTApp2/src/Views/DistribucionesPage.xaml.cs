@@ -120,7 +120,11 @@ namespace Solsarex.FACT.App2.Views
                     cargandoInicial = true;
                 }
                 base.OnAppearing();
-                Cargar();
+                // Back from the scanner the read's own list is loading, so the state list is not
+                // loaded over it.
+                if (!vm.Escaneando)
+                    Cargar();
+                vm.Escaneando = false;
 
                 cargandoInicial = false;
 

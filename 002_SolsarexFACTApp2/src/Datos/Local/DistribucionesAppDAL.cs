@@ -344,9 +344,7 @@ namespace Solsarex.FACT.App2.Datos.Local
             {
                 var T = Db.ExecuteScalarAsync<Int32>(SQL, App.Core.Persona.Codigo);
                 Resultado.Procesados = T.Result;
-                // Value is never created in this method, so this line only works if
-                // DistribucionesCantidadResultVO builds Value in its own constructor. Otherwise
-                // the exception is caught and Ok becomes false.
+                Resultado.Value = new DistribucionesCantidadVO();
                 Resultado.Value.NoTerminados = T.Result;
             }
             catch (Exception ex)
@@ -389,6 +387,7 @@ namespace Solsarex.FACT.App2.Datos.Local
             {
                 var T = Db.ExecuteScalarAsync<Int32>(SQL, App.Core.Persona.Codigo);
                 Resultado.Procesados = T.Result;
+                Resultado.Value = new DistribucionesCantidadVO();
                 Resultado.Value.NoTerminados = T.Result;
             }
             catch (Exception ex)

@@ -118,6 +118,7 @@ namespace Solsarex.FACT.App2.Datos.Local
         // call time.
         Task<int> vCon2 = Db.ExecuteScalarAsync<int>(vCon, App.Core.Persona.Codigo);
         vRet.Procesados = vCon2.Result;
+        vRet.Value = new ServiciosUrbanosCantidadVO { NoTerminados = vCon2.Result };
       }
       catch (Exception vEx)
       {
@@ -293,6 +294,7 @@ namespace Solsarex.FACT.App2.Datos.Local
           bytes = br.ReadBytes((int)_Fotos.Length);
         }
         File.WriteAllBytes(vRutaCompleta, bytes);
+        AlSubirImagen?.Invoke(true);
       }
       catch (Exception vEx)
       {
