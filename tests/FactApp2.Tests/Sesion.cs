@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using FactWebApi;
@@ -37,21 +38,19 @@ namespace FactApp2.Tests
     /// </summary>
     public class Sesion
     {
-        [System.Runtime.CompilerServices.ModuleInitializer]
-        internal static void TelefonoLimpio()
-        {
-            // A clean phone for the whole run: settings, SQLite and offline files live under this HOME.
-            var home = Path.Combine(Path.GetTempPath(), "factapp2-tests-" + Environment.ProcessId);
-            Directory.CreateDirectory(home);
-            Environment.SetEnvironmentVariable("HOME", home);
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", null);
-        }
+        static int telefonos;
 
         public readonly Telefono Telefono;
         public string Pantalla;
 
+        /// <summary>A new phone: its own HOME (settings, SQLite, offline files), as a clean install.</summary>
         public Sesion()
         {
+            var home = Path.Combine(Path.GetTempPath(), "factapp2-tests-" + Environment.ProcessId, (++telefonos).ToString());
+            Directory.CreateDirectory(home);
+            Environment.SetEnvironmentVariable("HOME", home);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", null);
+            typeof(Solsarex.FACT.App2.App).GetField("_Db", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Telefono = MainActivity.Iniciar();
             Pantalla = Telefono.Ejecutar("esperar 0");
         }
@@ -66,6 +65,10 @@ namespace FactApp2.Tests
             Assert.True(m.First != null && m.First.Success, "No está en pantalla: " + texto + "\n" + Pantalla);
             return int.Parse(m.First.Groups[1].Value);
         }
+
+        /// <summary>Taps the item of the list whose line holds the text.</summary>
+        public string Item(string texto) =>
+            Hacer($"item {Num("lista")} {Regex.Match(Pantalla, @"^\s+(\d+)\) .*" + Regex.Escape(texto), RegexOptions.Multiline).Groups[1].Value}");
 
         public string Tocar(string texto) => Hacer("tocar " + Num(texto));
         public string Escribir(string campo, string texto) => Hacer("escribir " + Num(campo) + " " + texto);

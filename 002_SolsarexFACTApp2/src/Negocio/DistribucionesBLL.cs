@@ -31,8 +31,9 @@ namespace Solsarex.FACT.App2.Negocio
             DstLcl = new DistribucionesAppDAL();
             DstLcl.Ini(Db);
             DstRmt = new Solsarex.FACT.App2.Datos.Remoto.DistribucionesDAL();
-            // Passes image-upload notices from the remote DAL on through this class's own event.
+            // Passes image-upload notices from both DALs on through this class's own event.
             DstRmt.AlSubirImagen += DAL_Distribucion_AlSubirImagen;
+            DstLcl.AlSubirImagen += DAL_Distribucion_AlSubirImagen;
         }
         private void DAL_Distribucion_AlSubirImagen(bool _val)
         {

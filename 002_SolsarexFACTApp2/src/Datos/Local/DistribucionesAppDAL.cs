@@ -1071,6 +1071,7 @@ namespace Solsarex.FACT.App2.Datos.Local
                     Buffer = LeerArchivo.ReadBytes((int)_Fotos.Length);
                 }
                 System.IO.File.WriteAllBytes(N, Buffer);
+                AlSubirImagen?.Invoke(true);
             }
             catch (Exception ex)
             {
@@ -1110,6 +1111,7 @@ namespace Solsarex.FACT.App2.Datos.Local
                     var F = (_Firma ? (item.Id.ToString() + "_firmaoffline.jpg") : (item.Id.ToString() + "_fotooffline.jpg"));
                     System.IO.File.WriteAllBytes(Path.Combine(D, F), Buffer);
                 }
+                AlSubirImagen?.Invoke(true);
 
             }
             catch (Exception ex)

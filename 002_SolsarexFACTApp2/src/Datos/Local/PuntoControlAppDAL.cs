@@ -58,13 +58,10 @@ namespace Solsarex.FACT.App2.Datos.Local
             {
 
 
-                // The insert is not awaited, so IsFaulted is only true if the task has already
-                // failed. A failure that comes later is never seen, and Ok stays true.
+                // The insert is awaited, so the listing that follows the read already holds it and a
+                // failure comes back as Ok false.
                 Task Tarea1 = Db.InsertAsync(cc, typeof(PuntoAppVO));
-                if (Tarea1.IsFaulted)
-                {
-                    throw new Exception(Tarea1.Exception.Message);
-                }
+                await Tarea1;
 
                 
 
