@@ -2,7 +2,10 @@ namespace Solsarex.FACT.WebApi2.VO
 {
     /// <summary>
     /// Leg of a distribution (Transito). Envio and Recogida are the pickup legs of a shipment and
-    /// of a pickup request, under the names the detail page uses.
+    /// of a pickup request, under the names the detail page uses; the list's icons and colours
+    /// name the same four legs Sin_Distribucion, Culpa_Distribucion_Compañia,
+    /// Culpa_Distribucion_Exclusiva and Culpa_Distribuidora, the delivery legs being the two it
+    /// marks as deliveries.
     /// </summary>
     public enum DistribucionTipoEn
     {
@@ -16,14 +19,14 @@ namespace Solsarex.FACT.WebApi2.VO
         NormalEntrega = 11,
         SobranteReparto = 12,
         SobranteEntrega = 13,
-        Sin_Distribucion = 20,
-        Culpa_Distribucion_Compañia = 21,
-        Culpa_Distribucion_Exclusiva = 22,
-        Culpa_Distribuidora = 23,
 
         Envio = Envio_Recogida,
         Recogida = Recogida_Recogida,
         SolicitudRecogida_Recogida = Recogida_Recogida,
-        SolicitudRecogida_Entrega = Recogida_Entrega
+        SolicitudRecogida_Entrega = Recogida_Entrega,
+        Sin_Distribucion = Envio_Recogida,
+        Culpa_Distribucion_Compañia = Envio_Entrega,
+        Culpa_Distribucion_Exclusiva = Recogida_Recogida,
+        Culpa_Distribuidora = Recogida_Entrega
     }
 }

@@ -43,6 +43,9 @@ namespace FactApp2.Tests
             var t = Lista();
             Assert.Contains("5005", Albaranes(t.Pantalla));          // "entregar y recoger" by default
             Assert.DoesNotContain("5006", Albaranes(t.Pantalla));
+            string Fila(string albaran) => t.Pantalla.Split('\n').Single(l => l.Contains(albaran + " |"));
+            Assert.Contains("(@mipmap/entrega_icon.png)", Fila("5001"));   // a delivery leg
+            Assert.Contains("(@mipmap/recogida_icon.png)", Fila("5004"));  // a pickup leg
             using var http = new HttpClient();
             http.DefaultRequestHeaders.Authorization = new("Bearer", Settings.AccesoToken);
             foreach (var (tipo, ruta) in new[] {
