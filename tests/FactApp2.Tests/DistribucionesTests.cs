@@ -43,9 +43,10 @@ namespace FactApp2.Tests
             var t = Lista();
             Assert.Contains("5005", Albaranes(t.Pantalla));          // "entregar y recoger" by default
             Assert.DoesNotContain("5006", Albaranes(t.Pantalla));
+            t.Hacer($"elegir {t.Num("selector")} {(int)DistribucionListadoTiposEn.Todo + 1}");
             string Fila(string albaran) => t.Pantalla.Split('\n').Single(l => l.Contains(albaran + " |"));
-            Assert.Contains("(@mipmap/entrega_icon.png)", Fila("5001"));   // a delivery leg
-            Assert.Contains("(@mipmap/recogida_icon.png)", Fila("5004"));  // a pickup leg
+            Assert.Contains("(@mipmap/entrega_icon.png)", Fila("5005"));   // a delivery leg
+            Assert.Contains("(@mipmap/recogida_icon.png)", Fila("5007"));  // a pickup leg
             using var http = new HttpClient();
             http.DefaultRequestHeaders.Authorization = new("Bearer", Settings.AccesoToken);
             foreach (var (tipo, ruta) in new[] {
