@@ -50,7 +50,9 @@ namespace FactApp2.Tests
             Directory.CreateDirectory(home);
             Environment.SetEnvironmentVariable("HOME", home);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", null);
+            // A new process too: the app's static database and sync flag start again.
             typeof(Solsarex.FACT.App2.App).GetField("_Db", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            typeof(Solsarex.FACT.App2.App).GetField("sincronizando", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
             Telefono = MainActivity.Iniciar();
             Pantalla = Telefono.Ejecutar("esperar 0");
         }
