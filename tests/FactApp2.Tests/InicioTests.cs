@@ -14,6 +14,26 @@ namespace FactApp2.Tests
         public InicioTests(Servidor s) { S = s; }
 
         [Fact]
+        public void Arranque_ComoElCabezal_AbreCadaArea()
+        {
+            var t = new Sesion();
+            Assert.Contains("Acceda a Configuración", t.Pantalla);
+            Assert.Contains("== Configuración ==", t.Tocar("CONFIGURACIÓN"));
+            Assert.Contains("== Inicio ==", t.Hacer("volver"));
+            Assert.Contains("Menú Principal  //PrincipalPage", t.Hacer("menu"));
+            t.Hacer("esperar 0");
+            t.Entrar(S.Url, "admin", "admin1234");
+            foreach (var (area, pagina) in new[] { ("URBANOS", "== Urbanos =="), ("DISTRIBUCIÓN", "== Distribuciones =="),
+                ("PUNTO DE CONTROL", "== Punto de Control =="), ("CRM", "EMPRESAS") })
+            {
+                var p = t.Tocar(area);
+                Assert.Contains(pagina, p);
+                Assert.DoesNotContain("[excepción]", p);
+                t.Hacer("volver");
+            }
+        }
+
+        [Fact]
         public void Configuracion_GrabaLaUrlUnaVezYLaOfreceFiltrada()
         {
             var t = new Sesion();
