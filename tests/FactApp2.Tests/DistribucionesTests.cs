@@ -16,13 +16,7 @@ namespace FactApp2.Tests
 
         DistribucionVO D(long id) => S.Datos.Distribuciones.Single(d => d.Id == id);
 
-        Sesion Lista()
-        {
-            var t = new Sesion();
-            t.Entrar(S.Url, "mensajero", "1234");
-            t.Tocar("DISTRIBUCIÓN");
-            return t;
-        }
+        Sesion Lista() => Sesion.Mensajero(S.Url, "DISTRIBUCIÓN");
 
         static string[] Albaranes(string pantalla) =>
             Regex.Matches(pantalla, @"^\s+\d+\) (?:\(\S+\) )*(\d+) \|", RegexOptions.Multiline).Select(m => m.Groups[1].Value).ToArray();
@@ -117,9 +111,7 @@ namespace FactApp2.Tests
         [Fact]
         public void Foto_SubidaSirveParaFinalizarSinFirma()
         {
-            var ruta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "factapp2-foto.png");
-            System.IO.File.WriteAllBytes(ruta, System.Convert.FromBase64String(
-                "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAAAAAA6fptVAAAACklEQVR4nGNgAAAAAgABSK+kcQAAAABJRU5ErkJggg=="));
+            var ruta = Sesion.Foto("factapp2-foto.png");
             var t = Lista();
             Item(t, 5010);
             t.Tocar("Fotografía");

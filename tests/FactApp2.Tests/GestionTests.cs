@@ -11,10 +11,6 @@ namespace FactApp2.Tests
         readonly Servidor S;
         public GestionTests(Servidor s) { S = s; }
 
-        /// <summary>Taps the item of list view N whose line holds the text.</summary>
-        static string Item(Sesion t, string texto) => t.Hacer("item " + t.Num("lista") + " "
-            + t.Pantalla.Split('\n').First(l => Regex.IsMatch(l, @"^\s+\d+\) ") && l.Contains(texto)).Trim().Split(')')[0]);
-
         [Fact]
         public void Agencia_MuestraSusCifras()
         {
@@ -37,7 +33,7 @@ namespace FactApp2.Tests
             Assert.DoesNotContain("Talleres Sur", p);
             Assert.Contains("lista (1)", t.Escribir("Buscar", "papel"));
             Assert.Contains("lista (2)", t.Hacer("refrescar " + t.Num("lista")));
-            Assert.Contains("Cliente: CLI002 - Papelería Centro S.A.", Item(t, "Papelería"));
+            Assert.Contains("Cliente: CLI002 - Papelería Centro S.A.", t.Item("Papelería"));
         }
 
         [Fact]
@@ -47,8 +43,8 @@ namespace FactApp2.Tests
             t.Entrar(S.Url, "comercial", "com1234");
             t.Tocar("CRM");
             t.Tocar("crmempresas_icon");
-            Assert.Contains("esta asignada a otro vendedor", Item(t, "Cerámicas Olmo"));
-            Assert.Contains("CRM - Empresa:  - Frutas López S.L.", Item(t, "Frutas López"));
+            Assert.Contains("esta asignada a otro vendedor", t.Item("Cerámicas Olmo"));
+            Assert.Contains("CRM - Empresa:  - Frutas López S.L.", t.Item("Frutas López"));
             t.Hacer("volver");
             t.Hacer("volver");
             t.Tocar("crmnuevaempresa_icon");
@@ -66,17 +62,17 @@ namespace FactApp2.Tests
             t.Entrar(S.Url, "comercial", "com1234");
             t.Tocar("CRM");
             t.Tocar("crmmisempresas_icon");
-            Item(t, "Imprenta Rápida");
+            t.Item("Imprenta Rápida");
             t.Tocar("<Gestiones>");
-            Assert.Contains("hora 16:15", Item(t, "Firmado el contrato"));
+            Assert.Contains("hora 16:15", t.Item("Firmado el contrato"));
             t.Hacer("volver");
             t.Tocar("<Nuevo>");
             Assert.Contains("Resultado de Gestión Obligatoria", t.Tocar("Grabar"));
             t.Tocar("Seleccionar Gestión");
-            Item(t, "Visita");
+            t.Item("Visita");
             t.Tocar("<Seleccionar>");
             t.Tocar("Seleccionar Resultado");
-            Item(t, "Contratado");
+            t.Item("Contratado");
             t.Tocar("<Seleccionar>");
             t.Escribir("hora", "10:45");
             Assert.Contains("VIS Visita", t.Tocar("Grabar"));

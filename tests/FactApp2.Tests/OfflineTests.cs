@@ -18,9 +18,7 @@ namespace FactApp2.Tests
         /// <summary>Logged in, the area's list seen online (which stores today's work), then back at the menu.</summary>
         Sesion Visto(string area)
         {
-            var t = new Sesion();
-            t.Entrar(S.Url, "mensajero", "1234");
-            t.Tocar(area);
+            var t = Sesion.Mensajero(S.Url, area);
             t.Hacer("volver");
             return t;
         }
@@ -59,8 +57,7 @@ namespace FactApp2.Tests
         [Fact]
         public void Direccion_SinRed_FotoYFinalizarSeEnvianAlVolverLaRed()
         {
-            var png = Path.Combine(Path.GetTempPath(), "offline-foto.png");
-            File.WriteAllBytes(png, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg=="));
+            var png = Sesion.Foto("offline-foto.png");
             var t = Visto("URBANOS");
             t.Hacer("red no");
             t.Tocar("URBANOS");

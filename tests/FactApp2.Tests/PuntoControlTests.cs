@@ -13,13 +13,7 @@ namespace FactApp2.Tests
 
         DistribucionVO D(long id) => S.Datos.Distribuciones.Single(d => d.Id == id);
 
-        Sesion Abrir(string menu)
-        {
-            var t = new Sesion();
-            t.Entrar(S.Url, "mensajero", "1234");
-            t.Tocar(menu);
-            return t;
-        }
+        Sesion Abrir(string menu) => Sesion.Mensajero(S.Url, menu);
 
         [Fact]
         public void Lectura_PorCamara_AplicaElEstadoYLaLista()

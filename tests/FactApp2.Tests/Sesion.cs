@@ -57,6 +57,23 @@ namespace FactApp2.Tests
             Pantalla = Telefono.Ejecutar("esperar 0");
         }
 
+        /// <summary>A new phone with the courier logged in, on the area's page.</summary>
+        public static Sesion Mensajero(string url, string area)
+        {
+            var t = new Sesion();
+            t.Entrar(url, "mensajero", "1234");
+            t.Tocar(area);
+            return t;
+        }
+
+        /// <summary>A one-pixel PNG written to a temporary file, for the camera to hand over.</summary>
+        public static string Foto(string nombre)
+        {
+            var ruta = Path.Combine(Path.GetTempPath(), nombre);
+            File.WriteAllBytes(ruta, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg=="));
+            return ruta;
+        }
+
         public string Hacer(string comando) => Pantalla = Telefono.Ejecutar(comando);
 
         /// <summary>Number of the first numbered element whose line holds the text.</summary>

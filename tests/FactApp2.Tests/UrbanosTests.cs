@@ -15,19 +15,6 @@ namespace FactApp2.Tests
 
         UrbanoDireccionVO Dir(long id) => S.Datos.Direcciones.First(x => x.Id == id);
 
-        /// <summary>Logged in as the courier, on the Urbanos page.</summary>
-        Sesion Urbanos()
-        {
-            var t = new Sesion();
-            t.Entrar(S.Url, "mensajero", "1234");
-            t.Tocar("URBANOS");
-            return t;
-        }
-
-        /// <summary>Taps the list item whose line holds the text.</summary>
-        static string Item(Sesion t, string texto) =>
-            t.Hacer($"item {t.Num("lista")} {Regex.Match(t.Pantalla, @"^\s+(\d+)\) .*" + Regex.Escape(texto), RegexOptions.Multiline).Groups[1].Value}");
-
         /// <summary>Taps a button or swipe action drawn on the list line that holds the text.</summary>
         static string Accion(Sesion t, string fila, string boton) =>
             t.Hacer("tocar " + Regex.Match(t.Pantalla.Split('\n').First(l => l.Contains(fila)), @"\[(\d+)\] <" + boton).Groups[1].Value);
@@ -42,16 +29,16 @@ namespace FactApp2.Tests
 
         Sesion Direccion(long servicio, string direccion)
         {
-            var t = Urbanos();
-            Item(t, servicio + " |");
-            Item(t, direccion);
+            var t = Sesion.Mensajero(S.Url, "URBANOS");
+            t.Item(servicio + " |");
+            t.Item(direccion);
             return t;
         }
 
         [Fact]
         public void C1_C2_Servicios_ConSusCifras_YBuscador()
         {
-            var t = Urbanos();
+            var t = Sesion.Mensajero(S.Url, "URBANOS");
             foreach (var s in S.Datos.ServiciosHoy.Where(s => s.MensajeroCodigo == "M001"))
                 Assert.Contains($"(@mipmap/{(s.Finalizada ? "finalizar_icon" : "finalizar_inact_icon")}.png) {s.Numero} | {s.ArticuloCodigo} {s.RazonSocial} Fin: {s.DirFin} Total: {s.Cantidad} Fecha: {DateTime.Today:dd/MM}", t.Pantalla);
             Assert.DoesNotContain("9003", t.Pantalla);
@@ -77,7 +64,7 @@ namespace FactApp2.Tests
         [Fact]
         public void C3_Rechazar_PideConfirmacion()
         {
-            var t = Urbanos();
+            var t = Sesion.Mensajero(S.Url, "URBANOS");
             Accion(t, "9002 |", "Rechazar");
             Assert.Contains("Rechazar Servicio:", t.Pantalla);
             t.Hacer("no");
@@ -92,8 +79,8 @@ namespace FactApp2.Tests
         [Fact]
         public void C4_Direcciones_Refresco_YBuscador()
         {
-            var t = Urbanos();
-            Item(t, "9001 |");
+            var t = Sesion.Mensajero(S.Url, "URBANOS");
+            t.Item("9001 |");
             Assert.Contains("Alcalá (@mipmap/recogida_icon.png)", t.Pantalla);
             Assert.Contains("Prado (@mipmap/entrega_icon.png)", t.Pantalla);
             t.Escribir("Buscar...", "PRAD");
@@ -180,8 +167,7 @@ namespace FactApp2.Tests
         [Fact]
         public void C9_Foto_SubidaYValeParaFinalizar()
         {
-            var png = Path.Combine(Path.GetTempPath(), "urbanos-foto.png");
-            File.WriteAllBytes(png, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg=="));
+            var png = Sesion.Foto("urbanos-foto.png");
             var t = Direccion(9002, "Fuencarral");
             t.Tocar("<Fotografía>");
             Assert.Contains("(inactivo) <Grabar Foto>", t.Pantalla);
