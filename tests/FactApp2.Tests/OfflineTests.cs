@@ -30,6 +30,8 @@ namespace FactApp2.Tests
             t.Hacer("red no");
             Assert.Equal(Color.Red, Application.Current.Resources["Primary"]);
             t.Tocar("DISTRIBUCIÓN");
+            t.Hacer("volver");                                       // the menu's counts come from the phone now
+            t.Tocar("DISTRIBUCIÓN");
             t.Item("5001 |");
             t.Escribir("entrada", "12345678Z");
             t.Hacer("firmar " + t.Num("firma"));
@@ -61,6 +63,8 @@ namespace FactApp2.Tests
             var t = Visto("URBANOS");
             t.Hacer("red no");
             t.Tocar("URBANOS");
+            t.Hacer("volver");
+            t.Tocar("URBANOS");
             t.Item("9001 |");
             t.Item("Alcalá");
             t.Tocar("<Fotografía>");
@@ -86,11 +90,15 @@ namespace FactApp2.Tests
             t.Entrar(S.Url, "mensajero", "1234");
             t.Tocar("SI / NO");                                       // works offline with the network up
             t.Tocar("PUNTO DE CONTROL");
+            t.Hacer("volver");
+            t.Tocar("PUNTO DE CONTROL");
             t.Escribir("(Código manual)", @"0280000000005010\n");
             Assert.Contains("Código leido: 0280000000005010", t.Pantalla);
             Assert.Empty(S.Datos.Lecturas);
 
             t.Hacer("volver");
+            Assert.Empty(S.Datos.Lecturas);
+            t.Tocar("SI / NO");                                       // back online by hand
             t.Tocar("generico_icon.png>");                           // Sincronizar
             Assert.Contains("¿Desea sincronizar", t.Pantalla);
             t.Hacer("si");

@@ -76,6 +76,7 @@ namespace Solsarex.FACT.App2.Negocio
         {
             UrbanosBLL bl = new UrbanosBLL();
             bl.Ini();
+            bool remoto = App.Core.HayServidor;
             var valor = await bl.ServiciosUrbanosCantidad();
             if (valor.Ok)
             {
@@ -86,13 +87,14 @@ namespace Solsarex.FACT.App2.Negocio
                     Vibration.Vibrate();
                 }
                 App.Core.UrbanosPendientesCantidad = valor.Value.NoTerminados;
-                // A successful call marks the server as reachable. A failure leaves HayServidor as
-                // it was.
-                App.Core.HayServidor = true;
+                // A successful call to the server marks it as reachable. A failure, or a count read
+                // from the phone while offline, leaves HayServidor as it was.
+                if (remoto) App.Core.HayServidor = true;
             }
 
             DistribucionesBLL blD = new DistribucionesBLL();
             blD.Ini();
+            remoto = App.Core.HayServidor;
             var valorD = await blD.DistribucionesCantidadesConIncidencias();
             if (valorD.Ok)
             {
@@ -102,7 +104,7 @@ namespace Solsarex.FACT.App2.Negocio
                 }
                 App.Core.DistribucionPendientesCantidad = valorD.Value.NoTerminados;
                 App.Core.DistribucionIncidenciasCantidad = valorD.Value.Incidencias;
-                App.Core.HayServidor = true;
+                if (remoto) App.Core.HayServidor = true;
             }
         }
 
