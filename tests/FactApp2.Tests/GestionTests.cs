@@ -56,7 +56,7 @@ namespace FactApp2.Tests
         }
 
         [Fact]
-        public void Crm_GestionNuevaConTipoResultadoYHora()
+        public void Crm_GestionGrabadaYNuevaConTipoResultadoYHora()
         {
             var t = new Sesion();
             t.Entrar(S.Url, "comercial", "com1234");
@@ -64,8 +64,10 @@ namespace FactApp2.Tests
             t.Tocar("crmmisempresas_icon");
             t.Item("Imprenta Rápida");
             t.Tocar("<Gestiones>");
-            Assert.Contains("hora 16:15", t.Item("Firmado el contrato"));
-            t.Hacer("volver");
+            var fecha = S.Datos.CrmGestiones.Single(g => g.Id == 4).GestionFecha;   // two days back
+            Assert.Matches($"fecha {fecha:dd/MM/yyyy}(.|\n)*hora 16:15", t.Item("Firmado el contrato"));
+            t.Tocar("Grabar");                                        // saved as opened, it keeps its date
+            Assert.Equal(fecha, S.Datos.CrmGestiones.Single(g => g.Id == 4).GestionFecha);
             t.Tocar("<Nuevo>");
             Assert.Contains("Resultado de Gestión Obligatoria", t.Tocar("Grabar"));
             t.Tocar("Seleccionar Gestión");
