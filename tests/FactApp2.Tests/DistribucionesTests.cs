@@ -55,6 +55,11 @@ namespace FactApp2.Tests
                 var esperado = JsonConvert.DeserializeObject<DistribucionesResultVO>(json).Value.Select(d => d.Albaran.ToString());
                 Assert.Equal(esperado, Albaranes(t.Pantalla));
             }
+            D(105).Nombre = "Carlos Gómez Arias";                        // changed on the server; a pull shows it
+            Assert.DoesNotContain("Arias", Fila("5005"));
+            t.Hacer("refrescar " + t.Num("lista ("));
+            Assert.Contains("Carlos Gómez Arias", Fila("5005"));
+            Assert.DoesNotContain("refrescando", t.Pantalla);
             t.Escribir("(Buscar...)", "toledo");
             Assert.Equal(new[] { "5005" }, Albaranes(t.Pantalla));
         }

@@ -169,7 +169,10 @@ namespace Solsarex.FACT.App2.Views {
 
             var plantilla = new DataTemplate(CrearPlantillaDistribucion);
             ItemsListView.ItemTemplate = plantilla;
-            cuerpo.Children.Add(ItemsListView);
+            var refresco = new RefreshView { Content = ItemsListView };
+            refresco.SetBinding(RefreshView.IsRefreshingProperty, new Binding("RefrescandoEsta"));
+            refresco.Refreshing += ItemsListView_Refreshing;
+            cuerpo.Children.Add(refresco);
 
             contenedor.Children.Add(cuerpo);
             marco.Content = contenedor;

@@ -507,7 +507,10 @@ namespace Solsarex.FACT.App2.Views
 
         void ItemsListView_Refreshing(object sender, EventArgs e)
         {
-            Cargar();
+            // The RefreshView raises Refreshing too when a load sets RefrescandoEsta, so only a
+            // pull made while no load runs reloads the list, and a scan's result is kept.
+            if (!vm.Ocupado)
+                Cargar();
         }
 
         void SearchBar_TextChanged(object sender, TextChangedEventArgs e)
