@@ -238,6 +238,7 @@ namespace Solsarex.FACT.App2
                                 if (r.Ok && r.Value != null)
                                 {
                                     DistribucionVO distribucion = r.Value;
+                                    bool subidoTodo = true;
 
                                     string[] archivos = Directory.GetFiles(directorio);
                                     foreach (string archivo in archivos)
@@ -253,19 +254,20 @@ namespace Solsarex.FACT.App2
 
                                             if (archivo.Contains("_firmaoffline"))
                                             {
-                                                await DstBLL.DistribucionSubirImagen(stream, distribucion, true);
+                                                if (!(await DstBLL.DistribucionSubirImagen(stream, distribucion, true)).Ok) subidoTodo = false;
                                             }
                                             else if (archivo.Contains("_fotooffline"))
                                             {
-                                                await DstBLL.DistribucionSubirImagen(stream, distribucion, false);
+                                                if (!(await DstBLL.DistribucionSubirImagen(stream, distribucion, false)).Ok) subidoTodo = false;
                                             }
                                             
                                         }
                                     }
                                     // The folder and everything in it is deleted once the loop
-                                    // ends, whatever the uploads returned. Folders whose
+                                    // ends, only when every upload succeeded. Folders whose
                                     // distribution is not found locally are left in place.
-                                    Directory.Delete(directorio, true);
+                                    if (subidoTodo)
+                                        Directory.Delete(directorio, true);
                                 }
                             }
                         }
@@ -326,9 +328,11 @@ namespace Solsarex.FACT.App2
                 #region PUNTOS DE CONTROL
                 //Pasar puntos de control
                 UserDialogs.Instance.ShowLoading("Sincronizando PUNTOS DE CONTROL...");
-                // Needs Core.Persona to be set, so this step assumes a user has logged in.
-                PunContesResultVO rPtosControl = await PntContBLL.PuntoControlLeidosListado(Core.Persona.Codigo, true);
-                if (rPtosControl.Ok)
+                // Needs Core.Persona, so this step waits until a user has logged in.
+                PunContesResultVO rPtosControl = null;
+                if (Core.Persona != null)
+                    rPtosControl = await PntContBLL.PuntoControlLeidosListado(Core.Persona.Codigo, true);
+                if (rPtosControl != null && rPtosControl.Ok)
                 {
                     Console.WriteLine("Puntos de control OFFLINE: " + rPtosControl.Value.Count);
 
@@ -440,6 +444,7 @@ namespace Solsarex.FACT.App2
                                 if (r.Ok && r.Value != null)
                                 {
                                     UrbanoDireccionVO urbanoDir = r.Value;
+                                    bool subidoTodo = true;
 
                                     string[] archivos = Directory.GetFiles(directorio);
                                     foreach (string archivo in archivos)
@@ -450,18 +455,19 @@ namespace Solsarex.FACT.App2
 
                                             if (archivo.Contains("_firmaoffline"))
                                             {
-                                                await UrbBll.UrbanoDireccionSubirImagen(stream, urbanoDir, true);
+                                                if (!(await UrbBll.UrbanoDireccionSubirImagen(stream, urbanoDir, true)).Ok) subidoTodo = false;
                                             }
                                             else if (archivo.Contains("_fotooffline"))
                                             {
-                                                await UrbBll.UrbanoDireccionSubirImagen(stream, urbanoDir, false);
+                                                if (!(await UrbBll.UrbanoDireccionSubirImagen(stream, urbanoDir, false)).Ok) subidoTodo = false;
                                             }
                                         }
                                     }
                                     // The folder is deleted after its files are processed,
-                                    // whatever the upload results. Folders with no matching local
+                                    // only when every upload succeeded. Folders with no matching local
                                     // address are left untouched.
-                                    Directory.Delete(directorio, true);
+                                    if (subidoTodo)
+                                        Directory.Delete(directorio, true);
                                 }
                             }
                         }
