@@ -54,9 +54,9 @@ namespace Solsarex.FACT.App2.Datos.Local
             {
                 return Task.FromResult(0);
             }
-            // Updates only when the stored row is newer than the incoming one. An older stored row
+            // Updates only when the stored row is older than the incoming one. A newer stored row
             // is left as it is, and the method returns 0.
-            if (r1.Result.Value.Modificado > _WebApi.Modificado)
+            if (r1.Result.Value.Modificado < _WebApi.Modificado)
             {
                 return this.DbCli.UpdateAsync(vv);
             }
