@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Solsarex.FACT.WebApi2.VO;
 using Xamarin.Forms;
 using Xunit;
@@ -61,9 +62,10 @@ namespace FactApp2.Tests
         {
             var png = Sesion.Foto("offline-foto.png");
             var t = Visto("URBANOS");
+            var urbanos = Regex.Match(t.Pantalla, @"URBANOS \d+").Value;   // counted by the server
             t.Hacer("red no");
             t.Tocar("URBANOS");
-            t.Hacer("volver");
+            Assert.Equal(urbanos, Regex.Match(t.Hacer("volver"), @"URBANOS \d+").Value);   // and by the phone
             t.Tocar("URBANOS");
             t.Item("9001 |");
             t.Item("Alcalá");

@@ -105,18 +105,17 @@ namespace Solsarex.FACT.App2.Datos.Local
     {
       ServiciosUrbanosCantidadResultVO vRet = new ServiciosUrbanosCantidadResultVO();
       vRet.Ok = true;
-      // The date is formatted into the SQL with the current culture, so it matches only if FECHA
-      // was stored as that same text.
+      // The date is bound as a parameter, the same way the listing binds it.
       string vCon = " SELECT COUNT(*)  AS Cantidad FROM SERVICIOSURBANOS "
         + " WHERE MENSAJEROCODIGO = ? "
-        + string.Format(" AND FECHA = '{0}' ", DateTime.Now.Date)
+        + " AND FECHA = ? "
         ;
       vRet.Ok = true;
       try
       {
         // The count is filtered by the logged-in courier's code, read from App.Core.Persona at
         // call time.
-        Task<int> vCon2 = Db.ExecuteScalarAsync<int>(vCon, App.Core.Persona.Codigo);
+        Task<int> vCon2 = Db.ExecuteScalarAsync<int>(vCon, App.Core.Persona.Codigo, DateTime.Now.Date);
         vRet.Procesados = vCon2.Result;
         vRet.Value = new ServiciosUrbanosCantidadVO { NoTerminados = vCon2.Result };
       }
