@@ -24,8 +24,8 @@ namespace Solsarex.FACT.App2.Datos.Local
     public  UrlsDAL(SQLiteAsyncConnection _Db)
     {
       Db = _Db;
-      // The table is created without awaiting, so the first query can race the creation.
-      Db.CreateTableAsync<UrlVO>();
+      // The table is created before returning, so the first query finds it.
+      Db.CreateTableAsync<UrlVO>().Wait();
     }
     /// <summary>
     /// Listado de los registros guardados
