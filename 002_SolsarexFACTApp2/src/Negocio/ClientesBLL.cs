@@ -35,11 +35,12 @@ namespace Solsarex.FACT.App2.Negocio
         {
             if (App.Core.HayServidor)
             {
-                // .Result blocks until the server replies. Its Value is saved locally before it is
+                // The server reply is awaited. When present, its Value is saved locally before it is
                 // returned, so the caller gets the same value that was cached.
-                var ClientesWeb = CltRmt.ClienteBuscar(_Id);
-                await CltLcl.ClienteGrabar(ClientesWeb.Result.Value);
-                return await ClientesWeb;
+                var ClientesWeb = await CltRmt.ClienteBuscar(_Id);
+                if (ClientesWeb?.Value != null)
+                    await CltLcl.ClienteGrabar(ClientesWeb.Value);
+                return ClientesWeb;
             }
             else
             {
@@ -52,14 +53,14 @@ namespace Solsarex.FACT.App2.Negocio
         {
             if (App.Core.HayServidor)
             {
-                var valores = CltRmt.ClisListado();
+                var valores = await CltRmt.ClisListado();
                 // Every client from the server is written locally one at a time before the list is
                 // returned. A null Value throws here.
-                for(int x=0;x< valores.Result.Value.Count;x++)
+                for(int x=0;x< valores.Value.Count;x++)
                 {
-                    await CltLcl.CliGrabar(valores.Result.Value[x]);
+                    await CltLcl.CliGrabar(valores.Value[x]);
                 }
-                return await valores;
+                return valores;
             }
             else
             {
