@@ -77,11 +77,11 @@ namespace Solsarex.FACT.App2.Negocio
                 }
                 else
                 {
-                    var DistribLocal = DstLcl.DistribucionesListado(_Tipo);
+                    var DistribLocal = await DstLcl.DistribucionesListado(_Tipo);
                     // The local result is copied into a new VO instead of being returned directly.
-                    valor.Value = DistribLocal.Result.Value;
-                    valor.Message = DistribLocal.Result.Message;
-                    valor.Ok = DistribLocal.Result.Ok;
+                    valor.Value = DistribLocal.Value;
+                    valor.Message = DistribLocal.Message;
+                    valor.Ok = DistribLocal.Ok;
                     return await System.Threading.Tasks.Task.FromResult(valor);
                 }
             }
@@ -123,18 +123,18 @@ namespace Solsarex.FACT.App2.Negocio
             valor.Ok = true;
             if (App.Core.HayServidor)
             {
-                var DistribucionesWeb = DstRmt.DistribucionesAgrupadosListado(_Id);
-                for(int x=0;x< DistribucionesWeb.Result.Value.Count;x++)
+                var DistribucionesWeb = await DstRmt.DistribucionesAgrupadosListado(_Id);
+                for(int x=0;x< DistribucionesWeb.Value.Count;x++)
                 {
-                    valor.Value.Add(DistribucionesWeb.Result.Value[x]);
+                    valor.Value.Add(DistribucionesWeb.Value[x]);
                 }
             }
             else
             {
-                var DistribLocales = DstLcl.DistribucionesAgrupadosListado(_Id);
-                for (int x = 0; x < DistribLocales.Result.Value.Count; x++)
+                var DistribLocales = await DstLcl.DistribucionesAgrupadosListado(_Id);
+                for (int x = 0; x < DistribLocales.Value.Count; x++)
                 {
-                    valor.Value.Add( DistribLocales.Result.Value[x]);
+                    valor.Value.Add( DistribLocales.Value[x]);
                 }
                 valor.Ok = false;
             }
