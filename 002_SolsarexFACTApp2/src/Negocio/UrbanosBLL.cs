@@ -216,12 +216,13 @@ namespace Solsarex.FACT.App2.Negocio
                         {
                             try
                             {
-                                // Not awaited, so the empty catch only sees synchronous
-                                // exceptions; failures inside the save go unnoticed.
-                                UrbLcl.UrbanoDireccionGrabar(rDirecciones.Value[j]);
+                                // Awaited, so a failed save reaches the catch and is passed on
+                                // to the service-level handler.
+                                await UrbLcl.UrbanoDireccionGrabar(rDirecciones.Value[j]);
                             }
                             catch (Exception)
                             {
+                                throw;
                             }
                         }
                     }
