@@ -83,13 +83,13 @@ namespace Solsarex.FACT.App2.ViewModels
             else
             {
                 // Case-insensitive substring match over five text fields. A null in any of them
-                // throws, because ToLower is called on each value. Example: "mad" matches a
+                // is treated as empty text. Example: "mad" matches a
                 // Poblacion of "Madrid".
-                ObservableCollection<CrmEmpVO> tmp = new ObservableCollection<CrmEmpVO>(Tmp.Where(x => x.RazonSocial.ToLower().Contains(Filtro.ToLower())
-                    || x.NombreComercial.ToLower().Contains(Filtro.ToLower())
-                    || x.Direccion.ToLower().Contains(Filtro.ToLower())
-                    || x.Poblacion.ToLower().Contains(Filtro.ToLower())
-                    || x.CodigoPostal.ToLower().Contains(Filtro.ToLower())));
+                ObservableCollection<CrmEmpVO> tmp = new ObservableCollection<CrmEmpVO>(Tmp.Where(x => (x.RazonSocial ?? string.Empty).ToLower().Contains(Filtro.ToLower())
+                    || (x.NombreComercial ?? string.Empty).ToLower().Contains(Filtro.ToLower())
+                    || (x.Direccion ?? string.Empty).ToLower().Contains(Filtro.ToLower())
+                    || (x.Poblacion ?? string.Empty).ToLower().Contains(Filtro.ToLower())
+                    || (x.CodigoPostal ?? string.Empty).ToLower().Contains(Filtro.ToLower())));
 
                 for (int i = 0; i < tmp.Count; i++)
                     Listado.Add(tmp[i]);
