@@ -48,9 +48,9 @@ namespace Solsarex.FACT.App2.ViewModels
             }
             Listado = l.Datos.Listado;
             var vo = Listado.FirstOrDefault(x => x.Codigo == Dir.IncidenciaCodigo);
-            // Preselects the address's current type, else the first entry; an empty list makes
-            // Listado[0] throw.
-            Seleccion = (vo != null) ? vo : Listado[0];
+            // Preselects the address's current type, else the first entry; an empty list keeps
+            // the current selection.
+            Seleccion = (vo != null) ? vo : (Listado.FirstOrDefault() ?? Seleccion);
 
         }
 
