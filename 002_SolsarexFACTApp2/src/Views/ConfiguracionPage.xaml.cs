@@ -81,7 +81,8 @@ namespace Solsarex.FACT.App2.Views
 
         private void Listado_OnItemSelected(object sender, SelectedItemChangedEventArgs e)
         {
-            // SelectedItem is null when a selection is cleared, so ToString would throw here.
+            // SelectedItem is null when a selection is cleared, so there is nothing to copy then.
+            if (e.SelectedItem == null) return;
             vm.Seleccion = e.SelectedItem.ToString();
             vm.Url = e.SelectedItem.ToString();
             vm.EsListaVisible = false;
