@@ -39,6 +39,9 @@ namespace Solsarex.FACT.App2.Views
         {
             vm.Seleccion = e.SelectedItem as CrmGestionVO;
 
+			if (vm.Seleccion == null)
+				return;
+
 			// Selection is not cleared, so tapping the same row again raises no ItemSelected.
 			Navigation.PushAsync(new CrmGestionPage(Empresa, vm.Seleccion.Id));
 		}
