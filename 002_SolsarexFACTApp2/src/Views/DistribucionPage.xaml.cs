@@ -328,9 +328,9 @@ namespace Solsarex.FACT.App2.Views
                     DistribucionVO objDisA = new DistribucionVO();
                     objDisA.Id = dI.Id;
                     // El original se queda con la fecha del Forms
-                    objDis.Fecha = vm.Dis.Fecha;
-                    objDis.FechaDistribucion = vm.Dis.FechaDistribucion;
-                    objDis.GeolocalizacionFecha = vm.Dis.GeolocalizacionFecha;
+                    objDisA.Fecha = vm.Dis.Fecha;
+                    objDisA.FechaDistribucion = vm.Dis.FechaDistribucion;
+                    objDisA.GeolocalizacionFecha = vm.Dis.GeolocalizacionFecha;
                     objDisA.Albaran = dI.Albaran;
                     objDisA.Transito = (DistribucionTipoEn)dI.Transito;
                     objDisA.EstadoFecha = objDis.EstadoFecha;
@@ -544,7 +544,7 @@ namespace Solsarex.FACT.App2.Views
             catch (Exception ex)
             {
                 UserDialogs.Instance.HideLoading();
-                throw ex;
+                vm.Mensaje = ex.Message;
             }
         }
 
