@@ -62,6 +62,8 @@ namespace FactApp2.Tests
             Assert.DoesNotContain("refrescando", t.Pantalla);
             t.Escribir("(Buscar...)", "toledo");
             Assert.Equal(new[] { "5005" }, Albaranes(t.Pantalla));
+            t.Hacer("refrescar " + t.Num("lista ("));                // a reload keeps the search
+            Assert.Equal(new[] { "5005" }, Albaranes(t.Pantalla));
         }
 
         [Fact]

@@ -218,7 +218,7 @@ namespace Solsarex.FACT.App2.Views
                 // Listado is replaced by a new collection, not refilled. ItemsSource must be
                 // pointed at it again, or the view would keep showing the cleared collection.
                 Listado = res.Value;
-                ItemsListView.ItemsSource = Listado;
+                ItemsListView.ItemsSource = FiltrarDatos(FiltroTexto.Text?.ToLower());
             }
             else
             {
@@ -246,7 +246,7 @@ namespace Solsarex.FACT.App2.Views
             if (res.Ok)
             {
                 Listado = res.Value;
-                ItemsListView.ItemsSource = Listado;
+                ItemsListView.ItemsSource = FiltrarDatos(FiltroTexto.Text?.ToLower());
             }
             else
             {
@@ -271,7 +271,7 @@ namespace Solsarex.FACT.App2.Views
             if (res.Ok)
             {
                 Listado = res.Value;
-                ItemsListView.ItemsSource = Listado;
+                ItemsListView.ItemsSource = FiltrarDatos(FiltroTexto.Text?.ToLower());
             }
             else
             {
@@ -296,7 +296,7 @@ namespace Solsarex.FACT.App2.Views
             if (res.Ok)
             {
                 Listado = res.Value;
-                ItemsListView.ItemsSource = Listado;
+                ItemsListView.ItemsSource = FiltrarDatos(FiltroTexto.Text?.ToLower());
             }
             else
             {
@@ -321,7 +321,7 @@ namespace Solsarex.FACT.App2.Views
             if (res.Ok)
             {
                 Listado = res.Value;
-                ItemsListView.ItemsSource = Listado;
+                ItemsListView.ItemsSource = FiltrarDatos(FiltroTexto.Text?.ToLower());
             }
             else
             {
@@ -346,7 +346,7 @@ namespace Solsarex.FACT.App2.Views
             if (res.Ok)
             {
                 Listado = res.Value;
-                ItemsListView.ItemsSource = Listado;
+                ItemsListView.ItemsSource = FiltrarDatos(FiltroTexto.Text?.ToLower());
             }
             else
             {
@@ -371,7 +371,7 @@ namespace Solsarex.FACT.App2.Views
             if (res.Ok)
             {
                 Listado = res.Value;
-                ItemsListView.ItemsSource = Listado;
+                ItemsListView.ItemsSource = FiltrarDatos(FiltroTexto.Text?.ToLower());
             }
             else
             {
@@ -396,7 +396,7 @@ namespace Solsarex.FACT.App2.Views
             if (res.Ok)
             {
                 Listado = res.Value;
-                ItemsListView.ItemsSource = Listado;
+                ItemsListView.ItemsSource = FiltrarDatos(FiltroTexto.Text?.ToLower());
             }
             else
             {
@@ -420,7 +420,7 @@ namespace Solsarex.FACT.App2.Views
             if (res.Ok)
             {
                 Listado = res.Value;
-                ItemsListView.ItemsSource = Listado;
+                ItemsListView.ItemsSource = FiltrarDatos(FiltroTexto.Text?.ToLower());
             }
             else
             {
@@ -445,7 +445,7 @@ namespace Solsarex.FACT.App2.Views
             if (res.Ok)
             {
                 Listado = res.Value;
-                ItemsListView.ItemsSource = Listado;
+                ItemsListView.ItemsSource = FiltrarDatos(FiltroTexto.Text?.ToLower());
             }
             else
             {
@@ -468,7 +468,7 @@ namespace Solsarex.FACT.App2.Views
             DistribucionesResultVO res = await bl.DistribucionesPorCodigoBarra(_CodigoBarra);
             if (res.Ok)
             {
-                Listado = res.Value;
+                Listado = res.Value ?? new ObservableCollection<DistribucionVO>();
                 ItemsListView.ItemsSource = Listado;
             }
             else
@@ -492,7 +492,7 @@ namespace Solsarex.FACT.App2.Views
             DistribucionesResultVO res = await bl.DistribucionesPorReferencia1(_Referencia1);
             if (res.Ok)
             {
-                Listado = res.Value;
+                Listado = res.Value ?? new ObservableCollection<DistribucionVO>();
                 ItemsListView.ItemsSource = Listado;
             }
             else
