@@ -71,6 +71,13 @@ namespace Solsarex.FACT.App2.Views
         /// </summary>
         private async void CargarPorCodigoBarraOReferencia(string _CodigoBarra,bool esReferencia)
         {
+            var _estadoSeleccionado = cbxEstados.SelectedItem as ItemVO;
+            if (_estadoSeleccionado == null)
+            {
+                if (esReferencia) ReferenciaLeida.Text = string.Empty; else CodigoLeido.Text = string.Empty;
+                App.ReproducirLecturaError();
+                return;
+            }
 
             vm.Ocupado = true;
             vm.Listado.Clear();
@@ -82,8 +89,8 @@ namespace Solsarex.FACT.App2.Views
             _codBarUsuVO.Fecha = DateTime.Now;
             _codBarUsuVO.ForzarAutoAsignacion = false;
             _codBarUsuVO.AsignarReparto = false;
-            // Throws if no state is selected in the picker, because SelectedItem is null.
-            _codBarUsuVO.EstadoPosible = ((ItemVO)cbxEstados.SelectedItem).Id;
+            // The read is dropped above if no state is selected in the picker.
+            _codBarUsuVO.EstadoPosible = _estadoSeleccionado.Id;
 
             // The position is taken after the other fields are filled, so the request waits on GPS
             // before being sent.
