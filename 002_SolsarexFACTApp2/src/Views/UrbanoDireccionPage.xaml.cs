@@ -178,6 +178,7 @@ namespace Solsarex.FACT.App2.Views
             if (!vm.FirmaOFotoHay && firma == null)
             {
                 vm.Mensaje = "¡Firma o Foto Obligatorio!";
+                vm.Ocupado = true;
                 return;
             }
             try
@@ -192,6 +193,7 @@ namespace Solsarex.FACT.App2.Views
                 {
                     UserDialogs.Instance.HideLoading();
                     vm.Mensaje = res.Message;
+                    vm.Ocupado = true;
                     return;
                 }
                 //Subir la Firma.
@@ -204,6 +206,7 @@ namespace Solsarex.FACT.App2.Views
                     {
                         UserDialogs.Instance.HideLoading();
                         vm.Mensaje = resFirma.Message;
+                        vm.Ocupado = true;
                         return;
                     }
                 }
@@ -212,7 +215,9 @@ namespace Solsarex.FACT.App2.Views
             catch (Exception ex)
             {
                 UserDialogs.Instance.HideLoading();
-                throw ex;
+                vm.Mensaje = ex.Message;
+                vm.Ocupado = true;
+                return;
             }
             vm.Ocupado = true;
             await Navigation.PopAsync();
@@ -256,6 +261,7 @@ namespace Solsarex.FACT.App2.Views
                 {
                     UserDialogs.Instance.HideLoading();
                     vm.Mensaje = res.Message;
+                    vm.Ocupado = true;
                     return;
                 }
                 UserDialogs.Instance.HideLoading();
