@@ -177,11 +177,10 @@ namespace Solsarex.FACT.App2.ViewModels
             }
             else
             {
-                // A customer with a null in any of the three fields makes ToLower throw, and the
-                // whole filter fails.
-                var y = new ObservableCollection<CliResuVO>(Tmp.Where(x => x.RazonSocial.ToLower().Contains(Filtro.ToLower())
-                                                                || x.NombreComercial.ToLower().Contains(Filtro.ToLower())
-                                                                || x.Informacion.ToLower().Contains(Filtro.ToLower())));
+                // A null in any of the three fields counts as empty text.
+                var y = new ObservableCollection<CliResuVO>(Tmp.Where(x => (x.RazonSocial ?? string.Empty).ToLower().Contains(Filtro.ToLower())
+                                                                || (x.NombreComercial ?? string.Empty).ToLower().Contains(Filtro.ToLower())
+                                                                || (x.Informacion ?? string.Empty).ToLower().Contains(Filtro.ToLower())));
                 for (int i = 0; i < y.Count; i++)
                 {
                     Listado.Add(y[i]);

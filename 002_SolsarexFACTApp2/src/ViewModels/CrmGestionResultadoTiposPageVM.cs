@@ -62,9 +62,9 @@ namespace Solsarex.FACT.App2.ViewModels
             }
             else
             {
-                // Case-insensitive substring match on code or name. A null code or name throws.
-                ObservableCollection<CodNomVO> tmp = new ObservableCollection<CodNomVO>(Tmp.Where(x => x.Codigo.ToLower().Contains(Filtro.ToLower())
-                    || x.Nombre.ToLower().Contains(Filtro.ToLower())
+                // Case-insensitive substring match on code or name. A null code or name counts as empty text.
+                ObservableCollection<CodNomVO> tmp = new ObservableCollection<CodNomVO>(Tmp.Where(x => (x.Codigo ?? string.Empty).ToLower().Contains(Filtro.ToLower())
+                    || (x.Nombre ?? string.Empty).ToLower().Contains(Filtro.ToLower())
                     ));
 
                 for (int i = 0; i < tmp.Count; i++)

@@ -68,10 +68,10 @@ namespace Solsarex.FACT.App2.ViewModels
             {
                 // Dates are matched through ToString, so a hit depends on the device culture's
                 // date format. For example, "05/" may match in one culture and not in another. A
-                // null text field throws.
-                ObservableCollection<CrmGestionVO> tmp = new ObservableCollection<CrmGestionVO>(Tmp.Where(x => x.Observaciones.ToLower().Contains(Filtro.ToLower())
-                    || x.Informacion.ToLower().Contains(Filtro.ToLower())
-                    || x.Lugar.ToLower().Contains(Filtro.ToLower())
+                // null text field counts as empty text.
+                ObservableCollection<CrmGestionVO> tmp = new ObservableCollection<CrmGestionVO>(Tmp.Where(x => (x.Observaciones ?? string.Empty).ToLower().Contains(Filtro.ToLower())
+                    || (x.Informacion ?? string.Empty).ToLower().Contains(Filtro.ToLower())
+                    || (x.Lugar ?? string.Empty).ToLower().Contains(Filtro.ToLower())
                     || x.GestionFecha.ToString().ToLower().Contains(Filtro.ToLower())
                     || x.GestionProximaFecha.ToString().ToLower().Contains(Filtro.ToLower())
                     ));

@@ -530,14 +530,14 @@ namespace Solsarex.FACT.App2.Views
             }
             // Filtramos por el número de albarán, Nombre, codigo del cliente o el numero
             return new ObservableCollection<DistribucionVO>(Listado.Where(x => x.Albaran.ToString().ToLower().Contains(_Filtro) ||
-                  x.Nombre.ToLower().Contains(_Filtro) ||
-                  x.ClienteCodigo.ToLower().Contains(_Filtro) ||
-                  x.Numero.ToString().Contains(_Filtro) ||
-                  x.Direccion.ToLower().Contains(_Filtro) ||
-                  x.Poblacion.ToString().Contains(_Filtro) ||
-                  x.CodigoPostal.ToString().Contains(_Filtro) ||
-                  x.ArticuloCodigo.ToString().Contains(_Filtro) ||
-                  x.Referencia1.ToString().Contains(_Filtro)));
+                  (x.Nombre ?? string.Empty).ToLower().Contains(_Filtro) ||
+                  (x.ClienteCodigo ?? string.Empty).ToLower().Contains(_Filtro) ||
+                  (x.Numero ?? string.Empty).Contains(_Filtro) ||
+                  (x.Direccion ?? string.Empty).ToLower().Contains(_Filtro) ||
+                  (x.Poblacion ?? string.Empty).Contains(_Filtro) ||
+                  (x.CodigoPostal ?? string.Empty).Contains(_Filtro) ||
+                  (x.ArticuloCodigo ?? string.Empty).Contains(_Filtro) ||
+                  (x.Referencia1 ?? string.Empty).Contains(_Filtro)));
 
         }
 

@@ -108,8 +108,8 @@ namespace Solsarex.FACT.App2.Views
             // The match is by substring on the lowered name and customer code and on the service
             // number as text, so "12" matches service 3120.
             ret = new ObservableCollection<ServicioUrbanoVO>(
-                this.Listado.Where(x => x.RazonSocial.ToLower().Contains(_Filtro) ||
-                                        x.ClienteCodigo.ToLower().Contains(_Filtro) ||
+                this.Listado.Where(x => (x.RazonSocial ?? string.Empty).ToLower().Contains(_Filtro) ||
+                                        (x.ClienteCodigo ?? string.Empty).ToLower().Contains(_Filtro) ||
                                         x.Numero.ToString().Contains(_Filtro)));
             this.vm.Cantidad = ret.Count;
             return ret;

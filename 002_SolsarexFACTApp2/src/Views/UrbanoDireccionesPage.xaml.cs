@@ -157,7 +157,7 @@ namespace Solsarex.FACT.App2.Views
             }
 
             // Both sides are lower-cased, so the match ignores case.
-            return new ObservableCollection<UrbanoDireccionVO>(Listado.Where(x => x.Direccion.ToLower().Contains(_Filtro)));
+            return new ObservableCollection<UrbanoDireccionVO>(Listado.Where(x => (x.Direccion ?? string.Empty).ToLower().Contains(_Filtro)));
 
         }
 
