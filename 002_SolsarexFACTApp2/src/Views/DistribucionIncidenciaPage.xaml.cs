@@ -108,11 +108,11 @@ namespace Solsarex.FACT.App2.Views
       }
       catch (Exception ex)
       {
-        // The loading dialog must be hidden before rethrowing, or it would stay on screen.
+        // The loading dialog is hidden and the error shown, so the driver can retry.
         UserDialogs.Instance.HideLoading();
         guardando = false;
 
-        throw ex;
+        vm.Mensaje = ex.Message;
       }
     }
 

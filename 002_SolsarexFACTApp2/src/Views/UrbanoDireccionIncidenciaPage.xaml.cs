@@ -76,7 +76,7 @@ namespace Solsarex.FACT.App2.Views
                 UserDialogs.Instance.HideLoading(); 
                 
             }
-            catch (Exception ex) { UserDialogs.Instance.HideLoading();  throw ex; }
+            catch (Exception ex) { UserDialogs.Instance.HideLoading(); vm.Mensaje = ex.Message; return; }
             
 
             // Listeners get the same address object the caller passed in, now updated.
