@@ -1,83 +1,126 @@
-using System.Linq;
+using System;
+using System.Collections.ObjectModel;
 using System.Threading.Tasks;
-using Acr.UserDialogs;
-using Solsarex.Comun2.VO;
-using Solsarex.FACT.App2.Datos.Local;
-using Solsarex.FACT.App2.Datos.Negocio;
-using Solsarex.FACT.App2.Util;
+using Solsarex.FACT.App2.Datos.Remoto;
+using Solsarex.FACT.App2.Negocio;
 using Solsarex.FACT.WebApi2.VO;
-using Xamarin.Forms;
+using Solsarex.Comun2.VO;
 
 namespace Solsarex.FACT.App2.ViewModels
 {
-    /// <summary>
-    /// View model for the incident screen; Dir is the address being edited and is shared by
-    /// reference with the calling page.
-    /// </summary>
-    public class UrbanoDireccionIncidenciaVM : ObservableObjeto
+   /// <summary>
+   /// View model for recording an incident on a urban address: loads the active incident types,
+   /// preselects the current one and saves it.
+   /// </summary>
+   class UrbanoDireccionIncidenciaVM : BaseVM
     {
+        UrbanosBLL bl;
+        public UrbanoDireccionIncidenciaVM()
+        {
+            _dir = new UrbanoDireccionVO();
+            
+            _Listado = new ObservableCollection<CodNomVO>();
+            _AceptarActivo = false;
+            
+            bl = new UrbanosBLL();
+            // Ini must run before Go or IncidenciaActualizar use bl.
+            bl.Ini();
+        }
+        /// <summary>
+        /// async void: callers cannot await it or catch its errors, and Listado is replaced
+        /// whenever the call ends.
+        /// </summary>
+        internal async void Go()
+        {
+            CodNomsResultVO rr =await bl.UrbanoIncidenciaTiposActivosListado(false);
+            if (!rr.Ok)
+            {
+                Mensaje = rr.Message;
+                return;
+            }
+            else
+            {
+                Listado = rr.Value;
+                // Preselects the type already stored on the address, matching Codigo exactly; with
+                // no match, Seleccion is left unchanged.
+                if (!string.IsNullOrWhiteSpace(Dir.IncidenciaCodigo))
+                {
+                    for (int i = 0; i < Listado.Count; i++)
+                    {
+                        if (Listado[i].Codigo == Dir.IncidenciaCodigo)
+                        {
+                            Seleccion = Listado[i];
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+        internal async Task<ResultVO> IncidenciaActualizar()
+        {
+            ResultVO rr = new ResultVO();
+            rr.Ok = true;
+            // Writes the device position into Dir before it is sent, so the update carries the
+            // location where it was recorded.
+            DeviceDAL.Gps(Dir);
+            rr =await bl.UrbanoIncidenciaActualizar(Dir);
+            if (!rr.Ok)
+            {
+                Mensaje = rr.Message;
+                return rr;
+            }
+            return rr;
+        }
         #region Propiedades
-        private UrbanoDireccionVO _Dir = new UrbanoDireccionVO();
-        public UrbanoDireccionVO Dir { get { return _Dir; } set { _Dir = value; OnPropertyChanged(); } }
+        UrbanoDireccionVO _dir;
+        /// <summary>
+        /// Assign only a non-null address, because the title is built from DirTipo, LLamadaNumero
+        /// and Orden.
+        /// </summary>
+        public  UrbanoDireccionVO Dir
+        {
+            get { return _dir; }
+            set
+            {
+                
+                _dir = value;
+                string tipo = "R";
+                if (_dir.DirTipo == LLamadaTipoEn.Entrega) tipo = "E";
+                    Titulo = string.Format(" Servicio: {0} / {1} / {2} / Incidencia", _dir.LLamadaNumero, tipo, _dir.Orden);
+                OnPropertyChanged("Dir");
+            }
+        }
 
-        private bool _AceptarActivo;
-        public bool AceptarActivo { get { return _AceptarActivo; } set { _AceptarActivo = value; OnPropertyChanged(); } }
-
-        private CodNomVO _Seleccion = new CodNomVO();
+        CodNomVO _Seleccion;
         public CodNomVO Seleccion
         {
             get { return _Seleccion; }
-            set { _Seleccion = value; OnPropertyChanged(); }
+            set { _Seleccion = value; OnPropertyChanged("Seleccion"); }
         }
-        #endregion Propiedades
+        ObservableCollection<CodNomVO> _Listado;
+        public ObservableCollection<CodNomVO> Listado
+        {
+            get { return _Listado; }
+            set { _Listado = value; OnPropertyChanged("Listado");}
+        }
 
-
-
+        bool _AceptarActivo;
+        public bool AceptarActivo
+        {
+            get { return _AceptarActivo; }
+            set { _AceptarActivo = value; OnPropertyChanged("AceptarActivo");}
+        }
+        #endregion
 
         /// <summary>
-        /// Loads incident types; on failure only Mensaje is set and Seleccion keeps its empty
-        /// default.
+        /// True only when a type is selected and its code is not blank.
         /// </summary>
-        public async void Go()
-        {
-            var l = await new UrbanoDireccionIncidenciaBLL().IncidenciasListado(Dir);
-            if (!l.Ok)
-            {
-                Mensaje = l.Message;
-                return;
-            }
-            Listado = l.Datos.Listado;
-            var vo = Listado.FirstOrDefault(x => x.Codigo == Dir.IncidenciaCodigo);
-            // Preselects the address's current type, else the first entry; an empty list keeps
-            // the current selection.
-            Seleccion = (vo != null) ? vo : (Listado.FirstOrDefault() ?? Seleccion);
-
-        }
-
-        public async Task<Solsarex.Comun2.VO.ResultVO> IncidenciaActualizar()
-        {
-            var r = await new UrbanoDireccionIncidenciaBLL().IncidenciaActualizar(Dir);
-            return r;
-        }
-
-
         public bool Validar()
         {
-            string sL = "Ingrese la Incidencia:";
-            // A null description is treated as empty, and surrounding spaces do not count as
-            // input.
-            string sV = (Dir.IncidenciaDescripcion == null) ? "" : Dir.IncidenciaDescripcion.Trim();
+            bool esta = true;
+            if (Seleccion == null || string.IsNullOrWhiteSpace(Seleccion.Codigo)) esta = false;
 
-            bool r = vCampo.Ingreso(sV, sL);
-            if (!r)
-            {
-                Mensaje = "Error:" + vCampo.Mensaje;
-                return false;
-            }
-            // Clears any earlier error so the screen stops showing it once input is valid.
-            Mensaje = string.Empty;
-            return true;
+            return esta;
         }
-
     }
 }
