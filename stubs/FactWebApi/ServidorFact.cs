@@ -1,6 +1,6 @@
 // Stand-in for the company's FACT web API, which can't be had here: a small working replacement that answers the calls of
-// the app's remote DALs (002 src/Datos/Remoto) under /{WebServiceMaestro}/api/, from the data of seed.json kept in memory
-// (DatosFact). Its JSON is the project's own VOs (001, 003) written by Newtonsoft.Json as the app reads them: enums as
+// the app's remote DALs (Solsarex.FACT.App2/src/Datos/Remoto) under /{WebServiceMaestro}/api/, from the data of seed.json kept in memory
+// (DatosFact). Its JSON is the project's own VOs (Solsarex.FACT.WebApi2.VO, Solsarex.Comun2.VO) written by Newtonsoft.Json as the app reads them: enums as
 // integers, the Ok/Message/Procesados/Value envelopes, always 200 with Ok false for a refused request, 401 without the
 // bearer token that login issued. Tests start it in-process: ServidorFact.Crear(new[] { "--urls", "http://127.0.0.1:0" }),
 // StartAsync, read app.Urls, and reach the data through app.Services.GetRequiredService<DatosFact>().
