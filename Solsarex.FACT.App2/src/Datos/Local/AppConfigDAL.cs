@@ -16,9 +16,8 @@ namespace Solsarex.FACT.App2.Datos.Local
         public AppConfigDAL(SQLiteAsyncConnection _Db)
         {
             Db = _Db;
-            // Table creation is started but not awaited, so a query issued right after
-            // construction may run before the table exists.
-            Db.CreateTableAsync<AppConfigVO>();
+            // The table is created before returning, so the first query finds it.
+            Db.CreateTableAsync<AppConfigVO>().Wait();
         }
 
         public Task<List<AppConfigVO>> Listado1()

@@ -24,10 +24,10 @@ namespace Solsarex.FACT.App2.Datos.Local
         public void Ini(SQLite.SQLiteAsyncConnection _Db)
         {
             this.DbCli = _Db;
-            this.DbCli.CreateTableAsync<CliAppVO>();
+            this.DbCli.CreateTableAsync<CliAppVO>().Wait();
 
             this.DbClientes = _Db;
-            this.DbClientes.CreateTableAsync<ClienteAppVO>();
+            this.DbClientes.CreateTableAsync<ClienteAppVO>().Wait();
         }
 
         /// <summary>

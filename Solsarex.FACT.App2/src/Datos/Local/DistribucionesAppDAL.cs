@@ -53,15 +53,14 @@ namespace Solsarex.FACT.App2.Datos.Local
         }
 
         /// <summary>
-        /// The table creations are started but not awaited. A query issued right after Ini can
-        /// reach the database before a table exists on first run.
+        /// The tables are created before Ini returns, so the first query finds them.
         /// </summary>
         public void Ini(SQLiteAsyncConnection _Db)
         {
             Db = _Db;
-            Db.CreateTableAsync<DistribucionAppVO>();
-            Db.CreateTableAsync<HistDistribucionAppVO>();
-            Db.CreateTableAsync<EstadoDistribucionAppVO>();
+            Db.CreateTableAsync<DistribucionAppVO>().Wait();
+            Db.CreateTableAsync<HistDistribucionAppVO>().Wait();
+            Db.CreateTableAsync<EstadoDistribucionAppVO>().Wait();
             // Starts the pending-upload list empty each time Ini runs, which drops any Ids
             // collected earlier.
             EnviarServidorListado = new List<Int64>();

@@ -20,13 +20,13 @@ namespace Solsarex.FACT.App2.Datos.Local
     {
         SQLiteAsyncConnection Db { get; set; }
         /// <summary>
-        /// Must run before any other method, because every query uses Db. The table creation is not
-        /// awaited, so a query issued right after this call can run before the table exists.
+        /// Must run before any other method, because every query uses Db. The table is created before it
+        /// returns, so the first query finds it.
         /// </summary>
         public void Ini(SQLiteAsyncConnection _Db)
         {
             Db = _Db;
-            Db.CreateTableAsync<PuntoAppVO>();
+            Db.CreateTableAsync<PuntoAppVO>().Wait();
         }
 
 

@@ -26,13 +26,12 @@ namespace Solsarex.FACT.App2.Datos.Local
     public void Ini(SQLiteAsyncConnection _Db)
     {
       this.Db = _Db;
-      // The create-table calls are not awaited, so a query issued right after Ini can run before
-      // its table exists.
-      Db.CreateTableAsync<ServiciosUrbanosAppVO>();
-      Db.CreateTableAsync<UrbanoDireccionAppVO>();
-      Db.CreateTableAsync<HistUrbanoDireccionAppVO>();
-      Db.CreateTableAsync<EstadoUrbanoDireccionAppVO>();
-      Db.CreateTableAsync<UrbanoTipoIncidenciaAppVO>();
+      // The tables are created before Ini returns, so the first query finds them.
+      Db.CreateTableAsync<ServiciosUrbanosAppVO>().Wait();
+      Db.CreateTableAsync<UrbanoDireccionAppVO>().Wait();
+      Db.CreateTableAsync<HistUrbanoDireccionAppVO>().Wait();
+      Db.CreateTableAsync<EstadoUrbanoDireccionAppVO>().Wait();
+      Db.CreateTableAsync<UrbanoTipoIncidenciaAppVO>().Wait();
     }
 
     #region IUrbanosDAL Recogida
