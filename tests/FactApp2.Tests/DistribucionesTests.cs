@@ -8,7 +8,7 @@ using Xunit;
 
 namespace FactApp2.Tests
 {
-    /// <summary>The courier's distributions (jobs D1-D11) on DistribucionesPage and DistribucionPage.</summary>
+    /// <summary>The courier's distributions on DistribucionesPage and DistribucionPage.</summary>
     public class DistribucionesTests : IClassFixture<Servidor>
     {
         readonly Servidor S;

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace FactApp2.Tests
 {
-    /// <summary>Agency figures, customers, CRM, system information and the compatible version (jobs G1-G5).</summary>
+    /// <summary>Agency figures, customers, CRM, system information and the compatible version.</summary>
     public class GestionTests : IClassFixture<Servidor>
     {
         readonly Servidor S;

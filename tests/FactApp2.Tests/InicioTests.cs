@@ -7,7 +7,7 @@ using Xunit;
 
 namespace FactApp2.Tests
 {
-    /// <summary>Configuration, the start-up check, the login and the main menu (jobs A1-A6, B1-B2).</summary>
+    /// <summary>Configuration, the start-up check, the login and the main menu.</summary>
     public class InicioTests : IClassFixture<Servidor>
     {
         readonly Servidor S;

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace FactApp2.Tests
 {
-    /// <summary>Working with no server: the work is kept in SQLite and the folders the code names, and the sync sends it (B3).</summary>
+    /// <summary>Working with no server: the work is kept in SQLite and the folders the code names, and the sync sends it.</summary>
     public class OfflineTests : IClassFixture<Servidor>
     {
         readonly Servidor S;

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace FactApp2.Tests
 {
-    /// <summary>Control-point reads (jobs E1-E5) and self-assignment (F1).</summary>
+    /// <summary>Control-point reads and self-assignment.</summary>
     public class PuntoControlTests : IClassFixture<Servidor>
     {
         readonly Servidor S;

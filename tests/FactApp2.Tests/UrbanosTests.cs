@@ -7,7 +7,7 @@ using Xunit;
 
 namespace FactApp2.Tests
 {
-    /// <summary>Urban services and their addresses, online (jobs C1-C10). Seed: M001 has 9001 (701, 702) and 9002 (703 finished, 704).</summary>
+    /// <summary>Urban services and their addresses, online. Seed: M001 has 9001 (701, 702) and 9002 (703 finished, 704).</summary>
     public class UrbanosTests : IClassFixture<Servidor>
     {
         readonly Servidor S;
@@ -36,7 +36,7 @@ namespace FactApp2.Tests
         }
 
         [Fact]
-        public void C1_C2_Servicios_ConSusCifras_YBuscador()
+        public void Servicios_ConSusCifras_YBuscador()
         {
             var t = Sesion.Mensajero(S.Url, "URBANOS");
             foreach (var s in S.Datos.ServiciosHoy.Where(s => s.MensajeroCodigo == "M001"))
@@ -62,7 +62,7 @@ namespace FactApp2.Tests
         }
 
         [Fact]
-        public void C3_Rechazar_PideConfirmacion()
+        public void Rechazar_PideConfirmacion()
         {
             var t = Sesion.Mensajero(S.Url, "URBANOS");
             Accion(t, "9002 |", "Rechazar");
@@ -77,7 +77,7 @@ namespace FactApp2.Tests
         }
 
         [Fact]
-        public void C4_Direcciones_Refresco_YBuscador()
+        public void Direcciones_Refresco_YBuscador()
         {
             var t = Sesion.Mensajero(S.Url, "URBANOS");
             t.Item("9001 |");
@@ -99,7 +99,7 @@ namespace FactApp2.Tests
         }
 
         [Fact]
-        public void C5_Detalle_LeidoEnVoz_ConBotonesSegunEstado()
+        public void Detalle_LeidoEnVoz_ConBotonesSegunEstado()
         {
             var t = Direccion(9001, "Prado");
             Assert.Contains("==  Servicio: 9001 / E / 2 ==", t.Pantalla);
@@ -111,7 +111,7 @@ namespace FactApp2.Tests
         }
 
         [Fact]
-        public void C6_Finalizar_ConFirma_YSinElla()
+        public void Finalizar_ConFirma_YSinElla()
         {
             var t = Direccion(9001, "Alcalá");
             t.Hacer($"escribir {Tras(t, "Kilómetros:")} 12.5");
@@ -134,7 +134,7 @@ namespace FactApp2.Tests
         }
 
         [Fact]
-        public void C7_Recuperar_ReabreLaDireccion()
+        public void Recuperar_ReabreLaDireccion()
         {
             var t = Direccion(9002, "Arenal");
             Assert.Contains("Finalizado a ", t.Pantalla);
@@ -145,7 +145,7 @@ namespace FactApp2.Tests
         }
 
         [Fact]
-        public void C8_Incidencia_TipoObligatorio_YCancelar()
+        public void Incidencia_TipoObligatorio_YCancelar()
         {
             var t = Direccion(9001, "Prado");
             t.Tocar("<Incidencia>");
@@ -165,7 +165,7 @@ namespace FactApp2.Tests
         }
 
         [Fact]
-        public void C9_Foto_SubidaYValeParaFinalizar()
+        public void Foto_SubidaYValeParaFinalizar()
         {
             var png = Sesion.Foto("urbanos-foto.png");
             var t = Direccion(9002, "Fuencarral");
@@ -181,7 +181,7 @@ namespace FactApp2.Tests
         }
 
         [Fact]
-        public void C10_Llamar_YNavegar()
+        public void Llamar_YNavegar()
         {
             var t = Direccion(9001, "Prado");
             Assert.Contains("[llamada] 600001702", t.Tocar("<600001702>"));

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace FactApp2.Tests
 {
-    /// <summary>Rules of the value objects (001, 003) that the jobs rest on.</summary>
+    /// <summary>Rules of the value objects (Solsarex.FACT.WebApi2.VO, Solsarex.Comun2.VO) that the app rests on.</summary>
     public class ValoresTests
     {
         [Fact]
