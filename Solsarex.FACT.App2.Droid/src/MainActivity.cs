@@ -8,7 +8,7 @@ namespace Solsarex.FACT.App2.Droid
     {
         public static Telefono Iniciar()
         {
-            FirebaseMessegingSubscriber.Current = new FirebaseMessegingSubscriberDroid();
+            FirebaseMessagingSubscriber.Current = new FirebaseMessagingSubscriberDroid();
             return Telefono.Start(() => new App());
         }
 

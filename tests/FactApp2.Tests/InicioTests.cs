@@ -89,7 +89,7 @@ namespace FactApp2.Tests
             var p = t.Tocar("ENTRAR");
             Assert.Contains("Usuario: Luis García", p);
             Assert.Equal(40.4m, S.Datos.Accesos.Last(a => a.Codigo == "M001").Latitud);
-            Assert.Contains("AG01_M001", ((FirebaseMessegingSubscriberDroid)FirebaseMessegingSubscriber.Current).Temas);
+            Assert.Contains("AG01_M001", ((FirebaseMessagingSubscriberDroid)FirebaseMessagingSubscriber.Current).Temas);
         }
 
         [Fact]

@@ -154,10 +154,10 @@ namespace Solsarex.FACT.App2.Views
             App.CredencialesRevisar();
 
             //Suscribe al tipo de Notificaciones que va a escuchar
-            Tools.SubscribeFirebaseMessenger($"{App.Core.Agencia.Codigo}_{App.Core.Persona.Codigo}");
-            Tools.SubscribeFirebaseMessenger($"{App.Core.Agencia.Codigo}_PROMO");
-            Tools.SubscribeFirebaseMessenger($"PROMO");
-            Tools.SubscribeFirebaseMessenger($"INFO");
+            Tools.SubscribeFirebaseMessaging($"{App.Core.Agencia.Codigo}_{App.Core.Persona.Codigo}");
+            Tools.SubscribeFirebaseMessaging($"{App.Core.Agencia.Codigo}_PROMO");
+            Tools.SubscribeFirebaseMessaging($"PROMO");
+            Tools.SubscribeFirebaseMessaging($"INFO");
             Console.WriteLine($"{App.Core.Agencia.Codigo}_{App.Core.Persona.Codigo}");
 
             await Shell.Current.GoToAsync("//PrincipalPage");

@@ -4,7 +4,7 @@ using FactApp2;
 
 namespace Solsarex.FACT.App2.Droid
 {
-    public class FirebaseMessegingSubscriberDroid : IFirebaseMessegingSubscriber
+    public class FirebaseMessagingSubscriberDroid : IFirebaseMessagingSubscriber
     {
         public readonly HashSet<string> Temas = new HashSet<string>();
 

@@ -1,14 +1,14 @@
 namespace FactApp2
 {
-    public class FirebaseMessegingSubscriber
+    public class FirebaseMessagingSubscriber
     {
-        public FirebaseMessegingSubscriber()
+        public FirebaseMessagingSubscriber()
         {
         }
 
         /// <summary>
         /// Static slot for the platform implementation; it stays null until something assigns it.
         /// </summary>
-        public static IFirebaseMessegingSubscriber Current;
+        public static IFirebaseMessagingSubscriber Current;
     }
 }

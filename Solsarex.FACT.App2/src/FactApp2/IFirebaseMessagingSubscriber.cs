@@ -3,7 +3,7 @@ namespace FactApp2
     /// <summary>
     /// Subscribes the device to push topics by name or unsubscribes it.
     /// </summary>
-    public interface IFirebaseMessegingSubscriber
+    public interface IFirebaseMessagingSubscriber
     {
         void Subscribe(string topic);
 
