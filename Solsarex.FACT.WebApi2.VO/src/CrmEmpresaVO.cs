@@ -37,7 +37,7 @@ namespace Solsarex.FACT.WebApi2.VO
 			_alta = new System.DateTime(1900, 1, 1);
 			_codigo = string.Empty;
 			_formapagocodigo = string.Empty;
-			_facturacionanual = (decimal)(0);
+			_facturacionanual = 0;
 			_personacodigo = string.Empty;
 			_contactoprincipal = string.Empty;
 			// Each service starts unused with quantity 0. The flag and the quantity are separate
@@ -63,14 +63,14 @@ namespace Solsarex.FACT.WebApi2.VO
 			_paquetesusa = false;
 			_paquetescantidad = 0;
 			// Package weight is decimal, so fractional kilograms are kept exactly.
-			_paqueteskilos = (decimal)(0);
+			_paqueteskilos = 0;
 			_zonacodigo = string.Empty;
 			_actividadcodigo = string.Empty;
 			_visto = 0;
 			_intransferible = false;
 			// Insurance percentage has no range check; how it scales (for example 5 or 0.05 for
 			// five percent) is decided by code that reads it.
-			_seguroporcentaje = (decimal)(0);
+			_seguroporcentaje = 0;
 			// Borrado and Activo are independent flags; a record can be both deleted and active,
 			// so filters must test both.
 			_borrado = false;

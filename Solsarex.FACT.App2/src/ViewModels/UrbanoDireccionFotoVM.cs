@@ -86,7 +86,7 @@ namespace Solsarex.FACT.App2.ViewModels
                 }
                 if (status == Plugin.Permissions.Abstractions.PermissionStatus.Granted)
                 {
-                    var archivo1 = await CrossMedia.Current.TakePhotoAsync(new StoreCameraMediaOptions()
+                    Archivo = await CrossMedia.Current.TakePhotoAsync(new StoreCameraMediaOptions()
                     {
                         Directory = Environment.GetFolderPath(Environment.SpecialFolder.CommonPictures),
                         CompressionQuality = 75,
@@ -95,7 +95,6 @@ namespace Solsarex.FACT.App2.ViewModels
                         MaxWidthHeight = 1440,
                         DefaultCamera = CameraDevice.Front
                     });
-                    Archivo = archivo1;
                     if (Archivo == null)
                     {
                         ImagenHay = false;
@@ -148,14 +147,13 @@ namespace Solsarex.FACT.App2.ViewModels
                 }
                 if ( storageStatus == Plugin.Permissions.Abstractions.PermissionStatus.Granted)
                 {
-                    var archivo1 = await CrossMedia.Current.PickPhotoAsync(new Plugin.Media.Abstractions.PickMediaOptions
+                    Archivo = await CrossMedia.Current.PickPhotoAsync(new Plugin.Media.Abstractions.PickMediaOptions
                     {
                         CompressionQuality = 75,
                         CustomPhotoSize = 80,//% cuando es Custom
                         PhotoSize = PhotoSize.MaxWidthHeight,
                         MaxWidthHeight = 1440,
                     });
-                    Archivo = archivo1;
                     // A null file means the user closed the picker; Ok remains true.
                     if (Archivo == null)
                     {

@@ -66,21 +66,20 @@ namespace Solsarex.FACT.App2.ViewModels
         /// Reads the wait time from Dir into the hour, minute and TimeSpan properties. Seconds and
         /// the date part of Dir.TiempoEspera are dropped.
         /// </summary>
-        public void HorasMInutosLeer()  
+        public void HorasMinutosLeer()  
         {
             HorasEspera = _dir.TiempoEspera.Hour;
             MinutosEspera = _dir.TiempoEspera.Minute;
             TiempoEsperaEnTime = new TimeSpan(_dir.TiempoEspera.Hour, _dir.TiempoEspera.Minute,0);
         }
         /// <summary>
-        /// Inverse of HorasMInutosLeer: writes the picker's hours and minutes back into
+        /// Inverse of HorasMinutosLeer: writes the picker's hours and minutes back into
         /// Dir.TiempoEspera on 1900-01-01. TimeSpan.Hours is 0 to 23, so a span of a day or more
         /// loses its days.
         /// </summary>
         public void HorasMinutosPoner()
         {
-            DateTime _fa = new DateTime(1900, 1, 1, _tiempoEsperaEnTime.Hours, _tiempoEsperaEnTime.Minutes, 0);
-            Dir.TiempoEspera = _fa;
+            Dir.TiempoEspera = new DateTime(1900, 1, 1, _tiempoEsperaEnTime.Hours, _tiempoEsperaEnTime.Minutes, 0);
         }
 
         public string DireccionCompleta

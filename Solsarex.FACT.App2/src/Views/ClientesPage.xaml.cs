@@ -41,7 +41,6 @@ namespace Solsarex.FACT.App2.Views
 
         void Listado_ItemTapped(object sender, ItemTappedEventArgs e)
         {
-            var ent = e.Item;
         }
 
         void Listado_Refreshing(object sender, EventArgs e)

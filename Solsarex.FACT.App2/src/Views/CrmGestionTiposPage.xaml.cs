@@ -50,7 +50,6 @@ namespace Solsarex.FACT.App2.Views
         /// </summary>
         private void Listado_ItemTapped(object sender, ItemTappedEventArgs e)
         {
-            var elemento = e.Item;
         }
 
         /// <summary>

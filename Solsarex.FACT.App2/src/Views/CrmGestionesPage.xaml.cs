@@ -48,7 +48,6 @@ namespace Solsarex.FACT.App2.Views
 
 		void Listado_ItemTapped(object sender, ItemTappedEventArgs e)
 		{
-			var _Objeto = e.Item as CrmGestionVO;
 		}
 
 		void Listado_Refreshing(object sender, EventArgs e)

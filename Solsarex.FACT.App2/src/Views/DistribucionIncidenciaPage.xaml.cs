@@ -59,7 +59,7 @@ namespace Solsarex.FACT.App2.Views
         if (vm.EstadoSeleccion == null) return;
         // Only picker entries whose name starts with "INCIDENCIA" may be saved; any other choice
         // is ignored.
-        if (!vm.EstadoSeleccion.Nombre.ToString().StartsWith("INCIDENCIA")) return;
+        if (!vm.EstadoSeleccion.Nombre.StartsWith("INCIDENCIA")) return;
         if (guardando) return;
         if (!guardando) guardando = true;
 

@@ -111,7 +111,7 @@ namespace Solsarex.FACT.App2.Views
 
                 vm.DireccionSimplificar();
 
-                vm.HorasMInutosLeer();
+                vm.HorasMinutosLeer();
 
                 // Leer Dirección
                 if (Settings.DireccionLeer)
@@ -279,7 +279,7 @@ namespace Solsarex.FACT.App2.Views
                 objDis.FechaDistribucion = vm.Dis.FechaDistribucion;
                 objDis.GeolocalizacionFecha = vm.Dis.GeolocalizacionFecha;
                 objDis.Albaran = vm.Dis.Albaran;
-                objDis.Transito = (DistribucionTipoEn)vm.Dis.Transito;
+                objDis.Transito = vm.Dis.Transito;
                 objDis.EstadoFecha = fechaGeneral;
                 objDis.EstadoDetalle = "Distribución finalizada";
                 objDis.UsuarioCodigo = Settings.UsuarioCodigo;
@@ -332,7 +332,7 @@ namespace Solsarex.FACT.App2.Views
                     objDisA.FechaDistribucion = vm.Dis.FechaDistribucion;
                     objDisA.GeolocalizacionFecha = vm.Dis.GeolocalizacionFecha;
                     objDisA.Albaran = dI.Albaran;
-                    objDisA.Transito = (DistribucionTipoEn)dI.Transito;
+                    objDisA.Transito = dI.Transito;
                     objDisA.EstadoFecha = objDis.EstadoFecha;
                     objDisA.EstadoDetalle = objDis.EstadoDetalle;
                     objDisA.UsuarioCodigo = Settings.UsuarioCodigo;
@@ -484,7 +484,7 @@ namespace Solsarex.FACT.App2.Views
             EstadoVO estadoVO = new EstadoVO();
             estadoVO.Id = vm.Dis.Id;
             estadoVO.Numero = vm.Dis.Albaran;
-            estadoVO.Transito = (DistribucionTipoEn)vm.Dis.Transito;
+            estadoVO.Transito = vm.Dis.Transito;
 
             // Recovery mirrors the finish mapping: pickup legs go back to RETORNANDO and delivery
             // legs go back to REPARTIENDO.

@@ -60,8 +60,7 @@ namespace Solsarex.FACT.App2.Datos.Local
 
                 // The insert is awaited, so the listing that follows the read already holds it and a
                 // failure comes back as Ok false.
-                Task Tarea1 = Db.InsertAsync(cc, typeof(PuntoAppVO));
-                await Tarea1;
+                await Db.InsertAsync(cc, typeof(PuntoAppVO));
 
                 
 

@@ -41,7 +41,6 @@ namespace Solsarex.FACT.App2.Datos.Remoto
                     // the catch as an exception message, not as a status code.
                     PageContent = await _client.GetStringAsync(u).ConfigureAwait(false);
                 }
-                HttpContent _Stringcontent = new StringContent(PageContent, Encoding.UTF8, "application/json");
                 // The es-ES culture applies to how the serializer parses culture-dependent values
                 // in the response, such as dates and decimals, so values must arrive in the format
                 // this culture accepts.
@@ -91,7 +90,6 @@ namespace Solsarex.FACT.App2.Datos.Remoto
                     _client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Settings.AccesoToken);
                     PageContent = await _client.GetStringAsync(u).ConfigureAwait(false);
                 }
-                HttpContent _Stringcontent = new StringContent(PageContent, Encoding.UTF8, "application/json");
                 r = JsonConvert.DeserializeObject<ClienteResultVO>(PageContent, jSettings);
 
                 if (!r.Ok)

@@ -38,7 +38,6 @@ namespace Solsarex.FACT.App2.Datos.Remoto
                 // Without ConfigureAwait(false), the continuation resumes on the caller's context,
                 // so code after the await may touch UI state when called from the UI thread.
                 var PageContent = await _client.GetStringAsync(u);
-                HttpContent _Stringcontent = new StringContent(PageContent, Encoding.UTF8, "application/json");
                 r = JsonConvert.DeserializeObject<CrmEmpesResultVO>(PageContent, jSettings);
 
                 if (!r.Ok)
@@ -80,7 +79,6 @@ namespace Solsarex.FACT.App2.Datos.Remoto
                 };
 
                 var PageContent = await _client.GetStringAsync(u);
-                HttpContent _Stringcontent = new StringContent(PageContent, Encoding.UTF8, "application/json");
                 r = JsonConvert.DeserializeObject<CrmEmpesResultVO>(PageContent, jSettings);
 
                 if (!r.Ok)
@@ -123,7 +121,6 @@ namespace Solsarex.FACT.App2.Datos.Remoto
                 };
 
                 var PageContent = await _client.GetStringAsync(u);
-                HttpContent _Stringcontent = new StringContent(PageContent, Encoding.UTF8, "application/json");
                 r = JsonConvert.DeserializeObject<CrmEmpresaResultVO>(PageContent, jSettings);
 
                 if (!r.Ok)

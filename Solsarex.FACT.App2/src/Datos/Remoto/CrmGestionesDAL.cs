@@ -36,7 +36,6 @@ namespace Solsarex.FACT.App2.Datos.Remoto
                 };
 
                 var PageContent = await _client.GetStringAsync(u);
-                HttpContent _Stringcontent = new StringContent(PageContent, Encoding.UTF8, "application/json");
                 r = JsonConvert.DeserializeObject<CrmGestionesResultVO>(PageContent, jSettings);
 
                 if (!r.Ok)
@@ -78,7 +77,6 @@ namespace Solsarex.FACT.App2.Datos.Remoto
                 };
 
                 var PageContent = await _client.GetStringAsync(u);
-                HttpContent _Stringcontent = new StringContent(PageContent, Encoding.UTF8, "application/json");
                 r = JsonConvert.DeserializeObject<CrmGestionResultVO>(PageContent, jSettings);
 
                 if (!r.Ok)
@@ -183,7 +181,6 @@ namespace Solsarex.FACT.App2.Datos.Remoto
                 };
 
                 var PageContent = await _client.GetStringAsync(u);
-                HttpContent _Stringcontent = new StringContent(PageContent, Encoding.UTF8, "application/json");
                 // A body that deserializes to null makes r.Ok throw; the catch turns that into a
                 // failed result.
                 r = JsonConvert.DeserializeObject<CodNomsResultVO>(PageContent, jSettings);
@@ -228,7 +225,6 @@ namespace Solsarex.FACT.App2.Datos.Remoto
                 };
 
                 var PageContent = await _client.GetStringAsync(u);
-                HttpContent _Stringcontent = new StringContent(PageContent, Encoding.UTF8, "application/json");
                 r = JsonConvert.DeserializeObject<CodNomsResultVO>(PageContent, jSettings);
 
                 if (!r.Ok)

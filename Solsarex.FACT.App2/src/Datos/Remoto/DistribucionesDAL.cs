@@ -100,7 +100,6 @@ namespace Solsarex.FACT.App2.Datos.Remoto
                 }
                 // GetStringAsync throws on any non-success status, so an HTTP error lands in the
                 // catch below and the caller sees the exception text, not a status code.
-                StringContent resultHttp = new StringContent(resultadoJson, Encoding.UTF8, "application/json");
                 // The server's object replaces the local one, so when the server says Ok is false
                 // its own Message reaches the caller unchanged. A body of "null" leaves resultado
                 // null, and the next line's NullReferenceException is caught as an ordinary
@@ -145,7 +144,6 @@ namespace Solsarex.FACT.App2.Datos.Remoto
                     client.DefaultRequestHeaders.Authorization = autorizacion;
                     resultadoJson = await client.GetStringAsync(url).ConfigureAwait(false);
                 }
-                StringContent resultHttp = new StringContent(resultadoJson, Encoding.UTF8, "application/json");
                 resultado = JsonConvert.DeserializeObject<DistribucionesResultVO>(resultadoJson, settings);
                 if (!resultado.Ok)
                 {
@@ -187,7 +185,6 @@ namespace Solsarex.FACT.App2.Datos.Remoto
                 // This await has no ConfigureAwait(false), unlike the other calls here, so it
                 // resumes on the caller's synchronization context.
                 string resultadoJson = await client.GetStringAsync(url);
-                StringContent resultHttp = new StringContent(resultadoJson, Encoding.UTF8, "application/json");
                 resultado = JsonConvert.DeserializeObject<DistribucionResultVO>(resultadoJson, settings);
                 if (!resultado.Ok)
                 {
