@@ -48,7 +48,7 @@ namespace Solsarex.FACT.WebApi2.VO
         /// instance built with the full constructor keeps GestionNombre and GestionResultadoNombre
         /// null until they are assigned.
         /// </summary>
-        private void CrmGestionVO2()
+        private void InicializarNombres()
         {
             _GestionNombre = String.Empty;
             _GestionResultadoNombre = String.Empty;
@@ -88,7 +88,7 @@ namespace Solsarex.FACT.WebApi2.VO
 
             // Called last, after the mapped fields, so both name fields are never null after
             // default construction.
-            CrmGestionVO2();
+            InicializarNombres();
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ namespace Solsarex.FACT.WebApi2.VO
             DateTime _Modificado,
             String _Guid)
         {
-            // Direct field assignment raises no notifications, and CrmGestionVO2 is not called, so
+            // Direct field assignment raises no notifications, and InicializarNombres is not called, so
             // the two name fields remain null here.
             _id = _Id;
             _crmEmpresaid = _CrmEmpresaId;

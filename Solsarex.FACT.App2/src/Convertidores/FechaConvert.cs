@@ -12,16 +12,16 @@ namespace Solsarex.FACT.App2.Convertidores
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            DateTime fechaFac = (DateTime)value;
+            DateTime fecha = (DateTime)value;
 
             // Treats any year up to 1960, including DateTime.MinValue, as "no date", so it shows
             // empty.
-            if (fechaFac.Year <= 1960)
+            if (fecha.Year <= 1960)
             {
                 return "";
             }
 
-            return fechaFac.ToString("dd/MM/yy");
+            return fecha.ToString("dd/MM/yy");
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

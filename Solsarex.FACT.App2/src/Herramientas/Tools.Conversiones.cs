@@ -1302,7 +1302,7 @@ namespace Solsarex.FACT.App2.Herramientas
         /// <summary>
         /// Copies only Codigo and Nombre of an urban incident type to the local list.
         /// </summary>
-        internal static UrbanoTipoIncidenciaAppVO UrbTipoInicidencia2UrbTipoInicidenciaApp(this UrbanoIncidenciaTipoVO _v)
+        internal static UrbanoTipoIncidenciaAppVO UrbTipoIncidencia2UrbTipoIncidenciaApp(this UrbanoIncidenciaTipoVO _v)
         {
             return new UrbanoTipoIncidenciaAppVO
             {
@@ -1312,9 +1312,9 @@ namespace Solsarex.FACT.App2.Herramientas
         }
 
         /// <summary>
-        /// Reverse of UrbTipoInicidencia2UrbTipoInicidenciaApp. Only Codigo and Nombre are carried.
+        /// Reverse of UrbTipoIncidencia2UrbTipoIncidenciaApp. Only Codigo and Nombre are carried.
         /// </summary>
-        internal static UrbanoIncidenciaTipoVO UrbTipoInicidenciaApp2UrbTipoInicidencia(this UrbanoTipoIncidenciaAppVO _v)
+        internal static UrbanoIncidenciaTipoVO UrbTipoIncidenciaApp2UrbTipoIncidencia(this UrbanoTipoIncidenciaAppVO _v)
         {
             return new UrbanoIncidenciaTipoVO
             {
@@ -1328,21 +1328,21 @@ namespace Solsarex.FACT.App2.Herramientas
         /// subscription rather than relying on Subscribe being idempotent. The method is async
         /// void, so callers cannot await it or catch its exceptions.
         /// </summary>
-        internal static async void SubscribeFirebaseMessenger(string topic)
+        internal static async void SubscribeFirebaseMessaging(string topic)
         {
             // Unsubscribe runs before Subscribe; if the order were swapped, the topic would end up
             // unsubscribed.
-            FirebaseMessegingSubscriber.Current.Unsubscribe(topic);
-            FirebaseMessegingSubscriber.Current.Subscribe(topic);
+            FirebaseMessagingSubscriber.Current.Unsubscribe(topic);
+            FirebaseMessagingSubscriber.Current.Subscribe(topic);
         }
 
         /// <summary>
         /// async void with no await inside: the call returns at once and callers get no completion
         /// or error back.
         /// </summary>
-        internal static async void UnsuscribeFirebaseMessenger(string topic)
+        internal static async void UnsubscribeFirebaseMessaging(string topic)
         {
-            FirebaseMessegingSubscriber.Current.Unsubscribe(topic);
+            FirebaseMessagingSubscriber.Current.Unsubscribe(topic);
         }
     }
 }

@@ -125,7 +125,7 @@ namespace Solsarex.FACT.App2.ViewModels
             ScannerCommand = new Command(async () => await ScanCode());
             ScannerReferenciaCommand = new Command(async () => await ScanReferenceCode());
 
-            PruebaCommand = new Command(async () => await PuebaDeLectura());
+            PruebaCommand = new Command(async () => await PruebaDeLectura());
 
             LeidosListadoCommand = new Command(async () => await LeidosListado());
 
@@ -332,7 +332,7 @@ namespace Solsarex.FACT.App2.ViewModels
         /// Sends a fixed barcode for the current user to the assignment call and records the
         /// returned note.
         /// </summary>
-        private async Task PuebaDeLectura()
+        private async Task PruebaDeLectura()
         {
             Mensaje = string.Empty;
 

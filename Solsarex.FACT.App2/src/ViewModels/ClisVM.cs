@@ -11,7 +11,7 @@ using Solsarex.FACT.App2.Herramientas;
 namespace Solsarex.FACT.App2.ViewModels
 {
     /// <summary>
-    /// Customer list: Tmp holds the full server result and Listado the filtered view bound to the
+    /// Customer list: ListadoCompleto holds the full server result and Listado the filtered view bound to the
     /// UI.
     /// </summary>
     class ClisVM : BaseVM
@@ -32,17 +32,17 @@ namespace Solsarex.FACT.App2.ViewModels
             }
         }
 
-        private ObservableCollection<CliResuVO> _tmp;
-        public ObservableCollection<CliResuVO> Tmp
+        private ObservableCollection<CliResuVO> _listadoCompleto;
+        public ObservableCollection<CliResuVO> ListadoCompleto
         {
             get
             {
-                return _tmp;
+                return _listadoCompleto;
             }
             set
             {
-                _tmp = value;
-                OnPropertyChanged("Tmp");
+                _listadoCompleto = value;
+                OnPropertyChanged("ListadoCompleto");
             }
         }
 
@@ -116,7 +116,7 @@ namespace Solsarex.FACT.App2.ViewModels
             Titulo = "Clientes";
             _refrescandoEsta = false;
             _listado = new ObservableCollection<CliResuVO>();
-            _tmp = new ObservableCollection<CliResuVO>();
+            _listadoCompleto = new ObservableCollection<CliResuVO>();
             _Sleccion = new CliResuVO();
             _cantidad = 0;
             bl = new ClientesBLL();
@@ -140,16 +140,16 @@ namespace Solsarex.FACT.App2.ViewModels
                 return;
             }
 
-            // Tmp must be rebuilt before Listado so that later calls to Filtrar work on the fresh
+            // ListadoCompleto must be rebuilt before Listado so that later calls to Filtrar work on the fresh
             // data.
-            Tmp = Tools.CliVO2CliResuVO(r.Value);
+            ListadoCompleto = Tools.CliVO2CliResuVO(r.Value);
             // The existing collection is cleared and refilled instead of replaced, so bound views
             // keep the same instance.
             Listado.Clear();
 
-            for (int i = 0; i < Tmp.Count; i++)
+            for (int i = 0; i < ListadoCompleto.Count; i++)
             {
-                Listado.Add(Tmp[i]);
+                Listado.Add(ListadoCompleto[i]);
             }
 
             Cantidad = Listado.Count;
@@ -170,15 +170,15 @@ namespace Solsarex.FACT.App2.ViewModels
 
             if (string.IsNullOrWhiteSpace(Filtro))
             {
-                for (int i = 0; i < Tmp.Count; i++)
+                for (int i = 0; i < ListadoCompleto.Count; i++)
                 {
-                    Listado.Add(Tmp[i]);
+                    Listado.Add(ListadoCompleto[i]);
                 }
             }
             else
             {
                 // A null in any of the three fields counts as empty text.
-                var y = new ObservableCollection<CliResuVO>(Tmp.Where(x => (x.RazonSocial ?? string.Empty).ToLower().Contains(Filtro.ToLower())
+                var y = new ObservableCollection<CliResuVO>(ListadoCompleto.Where(x => (x.RazonSocial ?? string.Empty).ToLower().Contains(Filtro.ToLower())
                                                                 || (x.NombreComercial ?? string.Empty).ToLower().Contains(Filtro.ToLower())
                                                                 || (x.Informacion ?? string.Empty).ToLower().Contains(Filtro.ToLower())));
                 for (int i = 0; i < y.Count; i++)
@@ -190,7 +190,7 @@ namespace Solsarex.FACT.App2.ViewModels
         }
 
         /// <summary>
-        /// Removes from Listado only; Tmp still holds the item, so it returns on the next filter.
+        /// Removes from Listado only; ListadoCompleto still holds the item, so it returns on the next filter.
         /// </summary>
         public void BorrarSeleccion()
         {
@@ -202,7 +202,7 @@ namespace Solsarex.FACT.App2.ViewModels
         }
 
         /// <summary>
-        /// Adds an empty item to Listado only, not to Tmp, so clearing the filter drops it.
+        /// Adds an empty item to Listado only, not to ListadoCompleto, so clearing the filter drops it.
         /// </summary>
         public void NuevoRegistro()
         {

@@ -49,17 +49,17 @@ namespace Solsarex.FACT.App2.ViewModels
             }
         }
 
-        private ObservableCollection<string> _tmp;
-        public ObservableCollection<string> Tmp
+        private ObservableCollection<string> _listadoCompleto;
+        public ObservableCollection<string> ListadoCompleto
         {
             get
             {
-                return _tmp;
+                return _listadoCompleto;
             }
             set
             {
-                _tmp = value;
-                OnPropertyChanged("Tmp");
+                _listadoCompleto = value;
+                OnPropertyChanged("ListadoCompleto");
             }
         }
 
@@ -94,7 +94,7 @@ namespace Solsarex.FACT.App2.ViewModels
         /// Initialisation guarded by EsPrimeraVez so repeated calls (for example each time the page
         /// appears) do not reload the URL list.
         /// </summary>
-        public void Configuracion2VM()
+        public void InicializarUnaVez()
         {
             //si ya paso por este constructor, no se vuelve a ejecutar.
             if (EsPrimeraVez == false)
@@ -106,7 +106,7 @@ namespace Solsarex.FACT.App2.ViewModels
             Seleccion = string.Empty;
             EsListaVisible = false;
             Listado = new ObservableCollection<string>();
-            Tmp = new ObservableCollection<string>();
+            ListadoCompleto = new ObservableCollection<string>();
             Datos();
         }
 
@@ -116,7 +116,7 @@ namespace Solsarex.FACT.App2.ViewModels
             {
                 // The task's Result blocks the calling thread until the local database query
                 // completes.
-                var r1 = App.Db.Urls.Listado1();
+                var r1 = App.Db.Urls.ListadoTodos();
 
                 if (r1 != null)
                 {
@@ -125,7 +125,7 @@ namespace Solsarex.FACT.App2.ViewModels
                     for (int i = 0; i < r2.Count; i++)
                     {
                         Listado.Add(r2[i].Url);
-                        Tmp.Add(r2[i].Url);
+                        ListadoCompleto.Add(r2[i].Url);
                     }
                 }
             }
@@ -146,14 +146,14 @@ namespace Solsarex.FACT.App2.ViewModels
 
             if (string.IsNullOrWhiteSpace(_Filtro))
             {
-                for (int i = 0; i < Tmp.Count; i++)
+                for (int i = 0; i < ListadoCompleto.Count; i++)
                 {
-                    Listado.Add(Tmp[i]);
+                    Listado.Add(ListadoCompleto[i]);
                 }
             }
             else
             {
-                var y = new ObservableCollection<string>(Tmp.Where(x => x.ToLower().Contains(_Filtro.ToLower())));
+                var y = new ObservableCollection<string>(ListadoCompleto.Where(x => x.ToLower().Contains(_Filtro.ToLower())));
 
                 for (int i = 0; i < y.Count; i++)
                 {

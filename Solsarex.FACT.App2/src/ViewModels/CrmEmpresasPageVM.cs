@@ -20,7 +20,7 @@ namespace Solsarex.FACT.App2.ViewModels
             Titulo = "CRM - Empresas";
             _refrescandoEsta = false;
             _listado = new ObservableCollection<CrmEmpVO>();
-            _tmp = new ObservableCollection<CrmEmpVO>();
+            _listadoCompleto = new ObservableCollection<CrmEmpVO>();
             _Sleccion = new CrmEmpVO();
             _cantidad = 0;
 
@@ -38,7 +38,7 @@ namespace Solsarex.FACT.App2.ViewModels
 
             RefrescandoEsta = true;
             // Clearing the filter here keeps the text box consistent with Listado, which is
-            // refilled below with every row of Tmp.
+            // refilled below with every row of ListadoCompleto.
             Filtro = string.Empty;
             var resp = new CrmEmpesResultVO();
             if (MisEmpresas)
@@ -51,7 +51,7 @@ namespace Solsarex.FACT.App2.ViewModels
                 Titulo = "CRM - Empresas";
                 resp = await bl.CrmEmpresasListado();
             }
-            // On failure Tmp and Listado keep their previous rows; only the message and the
+            // On failure ListadoCompleto and Listado keep their previous rows; only the message and the
             // refresh flag change.
             if (!resp.Ok)
             {
@@ -59,17 +59,17 @@ namespace Solsarex.FACT.App2.ViewModels
                 RefrescandoEsta = false;
                 return;
             }
-            // Tmp holds the full server result and Listado the visible subset, so filtering can
-            // always restore from Tmp without another request.
-            Tmp = resp.Value;
+            // ListadoCompleto holds the full server result and Listado the visible subset, so filtering can
+            // always restore from ListadoCompleto without another request.
+            ListadoCompleto = resp.Value;
             Listado.Clear();
-            for (int i = 0; i < Tmp.Count; i++)
-                Listado.Add(Tmp[i]);
+            for (int i = 0; i < ListadoCompleto.Count; i++)
+                Listado.Add(ListadoCompleto[i]);
             Cantidad = Listado.Count;
             RefrescandoEsta = false;
         }
         /// <summary>
-        /// Rebuilds Listado from Tmp on every call; blank or whitespace text shows all rows.
+        /// Rebuilds Listado from ListadoCompleto on every call; blank or whitespace text shows all rows.
         /// </summary>
         public void Filtrar(string _Filtro)
         {
@@ -77,15 +77,15 @@ namespace Solsarex.FACT.App2.ViewModels
             Listado.Clear();
             if (string.IsNullOrWhiteSpace(Filtro))
             {
-                for (int i = 0; i < Tmp.Count; i++)
-                    Listado.Add(Tmp[i]);
+                for (int i = 0; i < ListadoCompleto.Count; i++)
+                    Listado.Add(ListadoCompleto[i]);
             }
             else
             {
                 // Case-insensitive substring match over five text fields. A null in any of them
                 // is treated as empty text. Example: "mad" matches a
                 // Poblacion of "Madrid".
-                ObservableCollection<CrmEmpVO> tmp = new ObservableCollection<CrmEmpVO>(Tmp.Where(x => (x.RazonSocial ?? string.Empty).ToLower().Contains(Filtro.ToLower())
+                ObservableCollection<CrmEmpVO> tmp = new ObservableCollection<CrmEmpVO>(ListadoCompleto.Where(x => (x.RazonSocial ?? string.Empty).ToLower().Contains(Filtro.ToLower())
                     || (x.NombreComercial ?? string.Empty).ToLower().Contains(Filtro.ToLower())
                     || (x.Direccion ?? string.Empty).ToLower().Contains(Filtro.ToLower())
                     || (x.Poblacion ?? string.Empty).ToLower().Contains(Filtro.ToLower())
@@ -113,17 +113,17 @@ namespace Solsarex.FACT.App2.ViewModels
                 Cantidad = _listado.Count;
             }
         }
-        ObservableCollection<CrmEmpVO> _tmp;
-        public ObservableCollection<CrmEmpVO> Tmp
+        ObservableCollection<CrmEmpVO> _listadoCompleto;
+        public ObservableCollection<CrmEmpVO> ListadoCompleto
         {
             get
             {
-                return _tmp;
+                return _listadoCompleto;
             }
             set
             {
-                _tmp = value;
-                OnPropertyChanged("Tmp");
+                _listadoCompleto = value;
+                OnPropertyChanged("ListadoCompleto");
             }
         }
         CrmEmpVO _Sleccion;
@@ -179,7 +179,7 @@ namespace Solsarex.FACT.App2.ViewModels
             }
         }
         /// <summary>
-        /// Removes the row only from the visible list; Tmp still holds it, so the next Filtrar call
+        /// Removes the row only from the visible list; ListadoCompleto still holds it, so the next Filtrar call
         /// brings it back.
         /// </summary>
         public void BorrarSeleccion()
@@ -191,7 +191,7 @@ namespace Solsarex.FACT.App2.ViewModels
             }
         }
         /// <summary>
-        /// The blank row is added to Listado only, not to Tmp, so a later Filtrar call drops it.
+        /// The blank row is added to Listado only, not to ListadoCompleto, so a later Filtrar call drops it.
         /// </summary>
         public void NuevoRegistro()
         {

@@ -18,7 +18,7 @@ namespace Solsarex.FACT.App2.ViewModels
             Titulo = "CRM - Gestión de Resultado";
             _refrescandoEsta = false;
             _listado = new ObservableCollection<CodNomVO>();
-            _tmp = new ObservableCollection<CodNomVO>();
+            _listadoCompleto = new ObservableCollection<CodNomVO>();
             _Sleccion = new CodNomVO();
             _cantidad = 0;
 
@@ -42,11 +42,11 @@ namespace Solsarex.FACT.App2.ViewModels
                 RefrescandoEsta = false;
                 return;
             }
-            // Tmp is the unfiltered source that Filtrar restores from.
-            Tmp = resp.Value;
+            // ListadoCompleto is the unfiltered source that Filtrar restores from.
+            ListadoCompleto = resp.Value;
             Listado.Clear();
-            for (int i = 0; i < Tmp.Count; i++)
-                Listado.Add(Tmp[i]);
+            for (int i = 0; i < ListadoCompleto.Count; i++)
+                Listado.Add(ListadoCompleto[i]);
             Cantidad = Listado.Count;
             RefrescandoEsta = false;
         }
@@ -57,13 +57,13 @@ namespace Solsarex.FACT.App2.ViewModels
             // Blank or whitespace filter text shows the full list again.
             if (string.IsNullOrWhiteSpace(Filtro))
             {
-                for (int i = 0; i < Tmp.Count; i++)
-                    Listado.Add(Tmp[i]);
+                for (int i = 0; i < ListadoCompleto.Count; i++)
+                    Listado.Add(ListadoCompleto[i]);
             }
             else
             {
                 // Case-insensitive substring match on code or name. A null code or name counts as empty text.
-                ObservableCollection<CodNomVO> tmp = new ObservableCollection<CodNomVO>(Tmp.Where(x => (x.Codigo ?? string.Empty).ToLower().Contains(Filtro.ToLower())
+                ObservableCollection<CodNomVO> tmp = new ObservableCollection<CodNomVO>(ListadoCompleto.Where(x => (x.Codigo ?? string.Empty).ToLower().Contains(Filtro.ToLower())
                     || (x.Nombre ?? string.Empty).ToLower().Contains(Filtro.ToLower())
                     ));
 
@@ -88,17 +88,17 @@ namespace Solsarex.FACT.App2.ViewModels
                 Cantidad = _listado.Count;
             }
         }
-        ObservableCollection<CodNomVO> _tmp;
-        public ObservableCollection<CodNomVO> Tmp
+        ObservableCollection<CodNomVO> _listadoCompleto;
+        public ObservableCollection<CodNomVO> ListadoCompleto
         {
             get
             {
-                return _tmp;
+                return _listadoCompleto;
             }
             set
             {
-                _tmp = value;
-                OnPropertyChanged("Tmp");
+                _listadoCompleto = value;
+                OnPropertyChanged("ListadoCompleto");
             }
         }
         CodNomVO _Sleccion;
@@ -155,7 +155,7 @@ namespace Solsarex.FACT.App2.ViewModels
         }
         /// <summary>
         /// Removes the row from the visible list only; the next Filtrar call brings it back from
-        /// Tmp.
+        /// ListadoCompleto.
         /// </summary>
         public void BorrarSeleccion()
         {
@@ -166,7 +166,7 @@ namespace Solsarex.FACT.App2.ViewModels
             }
         }
         /// <summary>
-        /// The new empty entry is not added to Tmp, so a later filter drops it.
+        /// The new empty entry is not added to ListadoCompleto, so a later filter drops it.
         /// </summary>
         public void NuevoRegistro()
         {

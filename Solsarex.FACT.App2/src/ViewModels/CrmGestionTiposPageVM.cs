@@ -18,7 +18,7 @@ namespace Solsarex.FACT.App2.ViewModels
             Titulo = "Tipos de Gestiones";
             _refrescandoEsta = false;
             _listado = new ObservableCollection<CodNomVO>();
-            _tmp = new ObservableCollection<CodNomVO>();
+            _listadoCompleto = new ObservableCollection<CodNomVO>();
             _Sleccion = new CodNomVO();
             _cantidad = 0;
 
@@ -42,11 +42,11 @@ namespace Solsarex.FACT.App2.ViewModels
                 RefrescandoEsta = false;
                 return;
             }
-            // Tmp holds the unfiltered result that Filtrar rebuilds from.
-            Tmp = resp.Value;
+            // ListadoCompleto holds the unfiltered result that Filtrar rebuilds from.
+            ListadoCompleto = resp.Value;
             Listado.Clear();
-            for (int i = 0; i < Tmp.Count; i++)
-                Listado.Add(Tmp[i]);
+            for (int i = 0; i < ListadoCompleto.Count; i++)
+                Listado.Add(ListadoCompleto[i]);
             Cantidad = Listado.Count;
             RefrescandoEsta = false;
         }
@@ -57,13 +57,13 @@ namespace Solsarex.FACT.App2.ViewModels
             // Empty or whitespace text restores every row.
             if (string.IsNullOrWhiteSpace(Filtro))
             {
-                for (int i = 0; i < Tmp.Count; i++)
-                    Listado.Add(Tmp[i]);
+                for (int i = 0; i < ListadoCompleto.Count; i++)
+                    Listado.Add(ListadoCompleto[i]);
             }
             else
             {
                 // Case-insensitive substring match on code or name; a null field counts as empty text.
-                ObservableCollection<CodNomVO> tmp = new ObservableCollection<CodNomVO>(Tmp.Where(x => (x.Codigo ?? string.Empty).ToLower().Contains(Filtro.ToLower())
+                ObservableCollection<CodNomVO> tmp = new ObservableCollection<CodNomVO>(ListadoCompleto.Where(x => (x.Codigo ?? string.Empty).ToLower().Contains(Filtro.ToLower())
                     || (x.Nombre ?? string.Empty).ToLower().Contains(Filtro.ToLower())
                     ));
 
@@ -88,17 +88,17 @@ namespace Solsarex.FACT.App2.ViewModels
                 Cantidad = _listado.Count;
             }
         }
-        ObservableCollection<CodNomVO> _tmp;
-        public ObservableCollection<CodNomVO> Tmp
+        ObservableCollection<CodNomVO> _listadoCompleto;
+        public ObservableCollection<CodNomVO> ListadoCompleto
         {
             get
             {
-                return _tmp;
+                return _listadoCompleto;
             }
             set
             {
-                _tmp = value;
-                OnPropertyChanged("Tmp");
+                _listadoCompleto = value;
+                OnPropertyChanged("ListadoCompleto");
             }
         }
         CodNomVO _Sleccion;
@@ -154,7 +154,7 @@ namespace Solsarex.FACT.App2.ViewModels
             }
         }
         /// <summary>
-        /// Removes only from Listado; Tmp keeps the row, so filtering restores it.
+        /// Removes only from Listado; ListadoCompleto keeps the row, so filtering restores it.
         /// </summary>
         public void BorrarSeleccion()
         {

@@ -20,7 +20,7 @@ namespace Solsarex.FACT.App2.ViewModels
             Titulo = "CRM - Gestiones";
             _refrescandoEsta = false;
             _listado = new ObservableCollection<CrmGestionVO>();
-            _tmp = new ObservableCollection<CrmGestionVO>();
+            _listadoCompleto = new ObservableCollection<CrmGestionVO>();
             _Sleccion = new CrmGestionVO();
             _cantidad = 0;
 
@@ -46,12 +46,12 @@ namespace Solsarex.FACT.App2.ViewModels
                 RefrescandoEsta = false;
                 return;
             }
-            // Tmp keeps the full result so that Filtrar can restore it without calling the server
+            // ListadoCompleto keeps the full result so that Filtrar can restore it without calling the server
             // again.
-            Tmp = resp.Value;
+            ListadoCompleto = resp.Value;
             Listado.Clear();
-            for (int i = 0; i < Tmp.Count; i++)
-                Listado.Add(Tmp[i]);
+            for (int i = 0; i < ListadoCompleto.Count; i++)
+                Listado.Add(ListadoCompleto[i]);
             Cantidad = Listado.Count;
             RefrescandoEsta = false;
         }
@@ -61,15 +61,15 @@ namespace Solsarex.FACT.App2.ViewModels
             Listado.Clear();
             if (string.IsNullOrWhiteSpace(Filtro))
             {
-                for (int i = 0; i < Tmp.Count; i++)
-                    Listado.Add(Tmp[i]);
+                for (int i = 0; i < ListadoCompleto.Count; i++)
+                    Listado.Add(ListadoCompleto[i]);
             }
             else
             {
                 // Dates are matched through ToString, so a hit depends on the device culture's
                 // date format. For example, "05/" may match in one culture and not in another. A
                 // null text field counts as empty text.
-                ObservableCollection<CrmGestionVO> tmp = new ObservableCollection<CrmGestionVO>(Tmp.Where(x => (x.Observaciones ?? string.Empty).ToLower().Contains(Filtro.ToLower())
+                ObservableCollection<CrmGestionVO> tmp = new ObservableCollection<CrmGestionVO>(ListadoCompleto.Where(x => (x.Observaciones ?? string.Empty).ToLower().Contains(Filtro.ToLower())
                     || (x.Informacion ?? string.Empty).ToLower().Contains(Filtro.ToLower())
                     || (x.Lugar ?? string.Empty).ToLower().Contains(Filtro.ToLower())
                     || x.GestionFecha.ToString().ToLower().Contains(Filtro.ToLower())
@@ -97,17 +97,17 @@ namespace Solsarex.FACT.App2.ViewModels
                 Cantidad = _listado.Count;
             }
         }
-        ObservableCollection<CrmGestionVO> _tmp;
-        public ObservableCollection<CrmGestionVO> Tmp
+        ObservableCollection<CrmGestionVO> _listadoCompleto;
+        public ObservableCollection<CrmGestionVO> ListadoCompleto
         {
             get
             {
-                return _tmp;
+                return _listadoCompleto;
             }
             set
             {
-                _tmp = value;
-                OnPropertyChanged("Tmp");
+                _listadoCompleto = value;
+                OnPropertyChanged("ListadoCompleto");
             }
         }
         CrmGestionVO _Sleccion;
@@ -163,7 +163,7 @@ namespace Solsarex.FACT.App2.ViewModels
             }
         }
         /// <summary>
-        /// Affects Listado only; Tmp keeps the row, so re-filtering shows it again.
+        /// Affects Listado only; ListadoCompleto keeps the row, so re-filtering shows it again.
         /// </summary>
         public void BorrarSeleccion()
         {

@@ -190,7 +190,7 @@ namespace Solsarex.FACT.App2.ViewModels
 
         }
 
-        public void HorasMInutosLeer()
+        public void HorasMinutosLeer()
         {
 
         }

@@ -142,20 +142,20 @@ namespace Solsarex.FACT.App2.ViewModels
             if (ping.Ok)
             {
                 App.Core.HayServidor = true;
-                var q=await bl. AgenciaInfo();
-                if (!q.Ok)
+                var resAgencia=await bl. AgenciaInfo();
+                if (!resAgencia.Ok)
                 {
                     ro.Ok = false;
-                    ro.Message = q.Message;
+                    ro.Message = resAgencia.Message;
                     Mensaje = ro.Message;
                     App.Core.HayServidor = false;
                     return ro;
                 }
 
                 // The logo path from the server is relative and is prefixed with the base URL.
-                q.Value.LogoUrl= Url + q.Value.LogoUrl;
-                App.Core.Agencia = q.Value;
-                   Agencia = q.Value;
+                resAgencia.Value.LogoUrl= Url + resAgencia.Value.LogoUrl;
+                App.Core.Agencia = resAgencia.Value;
+                   Agencia = resAgencia.Value;
 
                 Mensaje = "";
                 LoginActivo = true;
@@ -178,13 +178,13 @@ namespace Solsarex.FACT.App2.ViewModels
             // outcome.
             Ocupado = false;
 
-            var logona = await bl.Login(Login);
+            var resLogin = await bl.Login(Login);
 
-            if (!logona.Ok)
+            if (!resLogin.Ok)
             {
-                Mensaje = logona.Message;
+                Mensaje = resLogin.Message;
                 ro.Ok = false;
-                ro.Message = logona.Message;
+                ro.Message = resLogin.Message;
             }
             else
             {
@@ -222,17 +222,17 @@ namespace Solsarex.FACT.App2.ViewModels
 
         public async Task<SistemaResultVO> SistemaInformacion()
         {
-           var q = await bl.Sistema();
+           var resSistema = await bl.Sistema();
             // On failure only Mensaje is set; the version fields keep their previous values.
-            if (!q.Ok)
+            if (!resSistema.Ok)
             {
-                Mensaje = q.Message;
-                return q;
+                Mensaje = resSistema.Message;
+                return resSistema;
             }
-            WebApiVersion = q.Value.FACTWebAPIVersion;
+            WebApiVersion = resSistema.Value.FACTWebAPIVersion;
             AppVersion = VersionTracking.CurrentVersion;
 
-            return q;
+            return resSistema;
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace Solsarex.FACT.App2.ViewModels
 
             // Uses the field set through InfoUsuario above, so InfoUsuario must be assigned first.
             _infoUsuario.RecordarUsuario = true;
-            _infoUsuario.RecordadUsuarioTxt = "Recordar Usuario y Contraseña";
+            _infoUsuario.RecordarUsuarioTxt = "Recordar Usuario y Contraseña";
             _infoUsuario.OlvidoUsuarioClave = "¿Olvidó su Usuario o Contraseña? Presione aquí";
             _respuestaServidor = "...";
             _telmedorLogo = "TELMEDOR_Logo.jpg";

@@ -18,7 +18,7 @@ namespace Solsarex.FACT.App2.ViewModels
             Titulo = "Belnodor";
 
             UrbanosCantidadTexto = "URBANOS (0)";
-            DistribucioCantidadTexto = "DISTRIBUCION (0)";
+            DistribucionCantidadTexto = "DISTRIBUCION (0)";
             // Copied once at construction; later changes to App.Core.HayServidor are not reflected
             // in SiNo.
             SiNo = App.Core.HayServidor;
@@ -38,15 +38,15 @@ namespace Solsarex.FACT.App2.ViewModels
             }
         }
 
-        string _DistribucioCantidadTexto;
+        string _DistribucionCantidadTexto;
 
-        public string DistribucioCantidadTexto
+        public string DistribucionCantidadTexto
         {
-            get { return _DistribucioCantidadTexto; }
+            get { return _DistribucionCantidadTexto; }
             set
             {
-                _DistribucioCantidadTexto = value;
-                OnPropertyChanged("DistribucioCantidadTexto");
+                _DistribucionCantidadTexto = value;
+                OnPropertyChanged("DistribucionCantidadTexto");
             }
         }
 

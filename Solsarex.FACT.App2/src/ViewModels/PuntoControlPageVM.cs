@@ -64,7 +64,7 @@ namespace Solsarex.FACT.App2.ViewModels
             ScannerCommand = new Command(async () => await ScanCode());
 
             ScannerReferenciaCommand = new Command(async () => await ScanReference());
-            PruebaCommand = new Command(async () => await PuebaDeLectura());
+            PruebaCommand = new Command(async () => await PruebaDeLectura());
             LeidosListadoCommand = new Command(async () => await LeidosListado());
             // Milliseconds; used both as the pause before the first frame is analysed and as the
             // pause between continuous scans.
@@ -257,7 +257,7 @@ namespace Solsarex.FACT.App2.ViewModels
         /// Sends a fixed test barcode marked as a reference, with the current GPS position, and
         /// shows the customer total that comes back.
         /// </summary>
-        async Task PuebaDeLectura()
+        async Task PruebaDeLectura()
         {
             Mensaje = string.Empty;
             CodBarUsuVO cb = new CodBarUsuVO

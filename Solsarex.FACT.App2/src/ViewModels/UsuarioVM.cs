@@ -11,7 +11,7 @@ namespace Solsarex.FACT.App2.ViewModels
         string _usuarioApp;
         string _clave;
         bool _recordarUsuario;
-        string _recordadUsuarioTxt;
+        string _recordarUsuarioTxt;
         string _olvidoUsuarioClave;
 
         public UsuarioVM()
@@ -19,7 +19,7 @@ namespace Solsarex.FACT.App2.ViewModels
             _usuarioApp = string.Empty;
             _clave = string.Empty;
             _recordarUsuario = true;
-            _recordadUsuarioTxt = string.Empty;
+            _recordarUsuarioTxt = string.Empty;
             _olvidoUsuarioClave = string.Empty;
             Titulo = "Usuario";
         }
@@ -42,10 +42,10 @@ namespace Solsarex.FACT.App2.ViewModels
             get { return _recordarUsuario; }
             set { _recordarUsuario = value; OnPropertyChanged(nameof(RecordarUsuario)); }
         }
-        public string RecordadUsuarioTxt
+        public string RecordarUsuarioTxt
         {
-            get { return _recordadUsuarioTxt; }
-            set { _recordadUsuarioTxt = value; OnPropertyChanged(nameof(RecordadUsuarioTxt)); }
+            get { return _recordarUsuarioTxt; }
+            set { _recordarUsuarioTxt = value; OnPropertyChanged(nameof(RecordarUsuarioTxt)); }
         }
         public string OlvidoUsuarioClave
         {

@@ -59,23 +59,23 @@ namespace Solsarex.FACT.App2.Views
             this.vm.Ocupado = true;
             try
             {
-                CodBarUsuVO xyz = new CodBarUsuVO();
+                CodBarUsuVO lectura = new CodBarUsuVO();
                 
-                xyz.CodigoBarra = codigoBarra;
-                xyz.UsuarioCodigo = Datos.Local.Settings.UsuarioCodigo;
-                xyz.EsReferencia = esReferencia;
-                xyz.Albaran = albaran;
-                xyz.AsignarReparto = chkEnReparto.IsChecked;
+                lectura.CodigoBarra = codigoBarra;
+                lectura.UsuarioCodigo = Datos.Local.Settings.UsuarioCodigo;
+                lectura.EsReferencia = esReferencia;
+                lectura.Albaran = albaran;
+                lectura.AsignarReparto = chkEnReparto.IsChecked;
                 // The first attempt is never forced; forcing only happens after the user confirms
                 // the server's question.
-                xyz.ForzarAutoAsignacion = false;
+                lectura.ForzarAutoAsignacion = false;
                 // The device position is read before every request and travels with it, so each
                 // assignment carries where the courier was at that moment.
                 var gps = (await Solsarex.FACT.App2.Datos.Remoto.DeviceDAL.GpsDistriInfo());
-                xyz.Altitud = gps.Altitud;
-                xyz.Latitud = gps.Latitud;
-                xyz.Longitud = gps.Longitud;
-                var resultado = await this.bl.DistribucionAsignarMensajero(xyz);
+                lectura.Altitud = gps.Altitud;
+                lectura.Latitud = gps.Latitud;
+                lectura.Longitud = gps.Longitud;
+                var resultado = await this.bl.DistribucionAsignarMensajero(lectura);
 
                 var rr = resultado;
 
@@ -85,7 +85,7 @@ namespace Solsarex.FACT.App2.Views
                     // the same message again, which is harmless.
                     if (rr.Procesados == 0)
                     {
-                        this.vm.Mensaje = "NO ASIGNADO!!!\n" + rr.Message + "\n(" + xyz.CodigoBarra + (xyz.EsReferencia ? " (Ref.) " : " (CB.)") + " )";
+                        this.vm.Mensaje = "NO ASIGNADO!!!\n" + rr.Message + "\n(" + lectura.CodigoBarra + (lectura.EsReferencia ? " (Ref.) " : " (CB.)") + " )";
                         App.ReproducirLecturaError();
                         this.vm.Total = "";
                     }
@@ -97,7 +97,7 @@ namespace Solsarex.FACT.App2.Views
                         var respreg = await this.DisplayAlert("Autoasignación", rr.Message + "\n¿Desea forzar la asignación del albarán?", "Forzar", "Cancelar");
                         if (respreg)
                         {
-                            resultado = await ForzarAsignacion(xyz);
+                            resultado = await ForzarAsignacion(lectura);
                             rr = resultado;
                         }
                     }
@@ -106,21 +106,21 @@ namespace Solsarex.FACT.App2.Views
                     if (rr.Procesados == -2)
                     {
                         App.ReproducirLecturaError();
-                        var ooo = rr.Value;
-                        ObservableCollection<AlbVO> ooo2 = new ObservableCollection<AlbVO>();
-                        foreach (var item in ooo)
+                        var candidatos = rr.Value;
+                        ObservableCollection<AlbVO> albaranesCandidatos = new ObservableCollection<AlbVO>();
+                        foreach (var item in candidatos)
                         {
-                            ooo2.Add(item);
+                            albaranesCandidatos.Add(item);
                         }
 
-                        var ret = new AutoAsignacionMultiReferenciasPage(ooo2, true);
+                        var ret = new AutoAsignacionMultiReferenciasPage(albaranesCandidatos, true);
 
                         await DialogUtil.ShowPageAsDialog(this.Navigation, ret);
 
                         if (!ret.Acepta)
                         {
                             App.ReproducirLecturaError();
-                            this.vm.Mensaje = "ASIGNACIÓN CANCELADA!!!\n( Lectura : " + xyz.CodigoBarra + (xyz.EsReferencia ? " (Ref.) " : " (CB.)") + " )";
+                            this.vm.Mensaje = "ASIGNACIÓN CANCELADA!!!\n( Lectura : " + lectura.CodigoBarra + (lectura.EsReferencia ? " (Ref.) " : " (CB.)") + " )";
                             this.vm.Ocupado = false;
                             return;
                         }
@@ -148,7 +148,7 @@ namespace Solsarex.FACT.App2.Views
                         App.ReproducirLecturaOk();
                         // Procesados 999 marks a pickup; it adds "(Recogida)" to the message and
                         // sets Expedicion to "SI", which the list shows in the "Recogida?" column.
-                        this.vm.Mensaje = string.Format("ASIGNADO!!!\nÚltimo albarán leido {0}: " + rr.Value[0].Albaran.ToString() + "\n(" + xyz.CodigoBarra + (xyz.EsReferencia ? " (Ref.) " : " (CB.)") + " )"
+                        this.vm.Mensaje = string.Format("ASIGNADO!!!\nÚltimo albarán leido {0}: " + rr.Value[0].Albaran.ToString() + "\n(" + lectura.CodigoBarra + (lectura.EsReferencia ? " (Ref.) " : " (CB.)") + " )"
                                                        , rr.Procesados==999? "(Recogida)":""
                                                        );
                         rr.Value[0].Expedicion = rr.Procesados == 999 ? "SI" : "NO";
@@ -157,7 +157,7 @@ namespace Solsarex.FACT.App2.Views
                     else
                     {
                         App.ReproducirLecturaError();
-                        this.vm.Mensaje = "NO ASIGNADO!!!\nEl albarán ya se encontraba asignado: " + rr.Value[0].Albaran.ToString() + "\n(" + xyz.CodigoBarra + (xyz.EsReferencia ? " (Ref.) " : " (CB.)") + " )"
+                        this.vm.Mensaje = "NO ASIGNADO!!!\nEl albarán ya se encontraba asignado: " + rr.Value[0].Albaran.ToString() + "\n(" + lectura.CodigoBarra + (lectura.EsReferencia ? " (Ref.) " : " (CB.)") + " )"
                                                                                                  ;
                     }
                     this.vm.Total = "Leidos: " + this.vm.Listado.Count.ToString();
@@ -166,7 +166,7 @@ namespace Solsarex.FACT.App2.Views
                 else
                 {
                     App.ReproducirLecturaError();
-                    this.vm.Mensaje = "NO ASIGNADO!!!\n" + rr.Message + "\n(" + xyz.CodigoBarra + (xyz.EsReferencia ? " (Ref.) " : " (CB.)") + " )";
+                    this.vm.Mensaje = "NO ASIGNADO!!!\n" + rr.Message + "\n(" + lectura.CodigoBarra + (lectura.EsReferencia ? " (Ref.) " : " (CB.)") + " )";
 
                 }
 
@@ -193,14 +193,13 @@ namespace Solsarex.FACT.App2.Views
             this.vm.Ocupado = false;
         }
 
-        async Task<AsignacionMensajeroListaResultVO> ForzarAsignacion(CodBarUsuVO xyz) {
+        async Task<AsignacionMensajeroListaResultVO> ForzarAsignacion(CodBarUsuVO lectura) {
             try
             {
                 // Sets the flag on the same request object, so the barcode, user and location sent
                 // the first time are resent unchanged.
-                xyz.ForzarAutoAsignacion = true;
-                var resultado2 = await this.bl.DistribucionAsignarMensajero(xyz);
-                return resultado2;
+                lectura.ForzarAutoAsignacion = true;
+                return await this.bl.DistribucionAsignarMensajero(lectura);
 
             }
             catch (Exception exc)

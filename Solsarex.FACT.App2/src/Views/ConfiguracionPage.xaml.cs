@@ -42,7 +42,7 @@ namespace Solsarex.FACT.App2.Views
 
         private void ContentPage_Appearing(object sender, EventArgs e)
         {
-            vm.Configuracion2VM();
+            vm.InicializarUnaVez();
         }
 
         private async void GrabarButton_Clicked(object sender, EventArgs e)

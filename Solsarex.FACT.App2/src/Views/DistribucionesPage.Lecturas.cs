@@ -14,7 +14,7 @@ namespace Solsarex.FACT.App2.Views
 {
     public partial class DistribucionesPage : ContentPage
     {
-        async void tv(string _CodigoBarra)
+        async void LeerCodigoBarra(string _CodigoBarra)
         {
             // This exact text is a no-connection marker, not a barcode.
             if (_CodigoBarra == "---SIN CONEXION---")
@@ -41,7 +41,7 @@ namespace Solsarex.FACT.App2.Views
 
         }
 
-        void tx(string _Referencia1)
+        void LeerReferencia1(string _Referencia1)
         {
             // Blank or null references are ignored without any message.
             if (String.IsNullOrWhiteSpace(_Referencia1))

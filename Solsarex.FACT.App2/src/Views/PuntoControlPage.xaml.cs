@@ -56,7 +56,7 @@ namespace Solsarex.FACT.App2.Views
 
                 // Find returns null when no state has Id 192, leaving the picker without a
                 // selection.
-                var _estadoEntrega = vm.EstadoListado.ToList().Find(x=> x.Id == 192);
+                var _estadoEntrega = vm.EstadoListado.ToList().Find(x=> x.Id == (int)EstadoPropioEn.PC_APP_MENSAJERO);
                 vm.EstadoSeleccion = _estadoEntrega;
             }
             catch
@@ -159,9 +159,9 @@ namespace Solsarex.FACT.App2.Views
             // Code 10 is '\n', so a read is sent only when the text ends in a line feed, as a
             // scanner or Enter key produces. Every '\n' in the text is removed, not just the last
             // one.
-            var _esSalto = Convert.ToInt32(_ultimoCaracter);
+            var _codigoCaracter = Convert.ToInt32(_ultimoCaracter);
               
-            if (_esSalto == 10)
+            if (_codigoCaracter == 10)
             {
 
                 if (string.IsNullOrWhiteSpace(e.NewTextValue.Replace("\n", "")))
@@ -183,9 +183,9 @@ namespace Solsarex.FACT.App2.Views
 
             var _ultimoCaracter = e.NewTextValue.Last();
 
-            var _esSalto = Convert.ToInt32(_ultimoCaracter);
+            var _codigoCaracter = Convert.ToInt32(_ultimoCaracter);
 
-            if (_esSalto == 10)
+            if (_codigoCaracter == 10)
             {
 
                 if (string.IsNullOrWhiteSpace(e.NewTextValue.Replace("\n", "")))

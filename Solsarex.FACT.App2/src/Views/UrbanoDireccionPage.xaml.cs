@@ -72,42 +72,42 @@ namespace Solsarex.FACT.App2.Views
             if (res.Ok)
             {
                 vm.Dir = res.Value;
-                string resC = "R";
+                string tipoLetra = "R";
                 if (vm.Dir.DirTipo == LLamadaTipoEn.Entrega)
                 {
-                    resC = "E";
+                    tipoLetra = "E";
                 }
                 // Any type other than Entrega is shown as "R", giving for example " Servicio: 1234
                 // / E / 2".
-                vm.Titulo = string.Format(" Servicio: {0} / {1} / {2}", vm.Dir.LLamadaNumero, resC, vm.Dir.Orden);
-                string res2 = string.Empty;
-                string res3 = string.Empty;
+                vm.Titulo = string.Format(" Servicio: {0} / {1} / {2}", vm.Dir.LLamadaNumero, tipoLetra, vm.Dir.Orden);
+                string horaInicioFin = string.Empty;
+                string tituloHora = string.Empty;
                 if (vm.Dir == null)
                 {
-                    res2 = string.Empty;
+                    horaInicioFin = string.Empty;
                 }
                 //Fcha Inicio Fin
                 if (vm.Dir.Finalizada)
                 {
-                    res3 = "Hora: ";
-                    res2 = "Finalizado a " + vm.Dir.FinalizadaHora.ToString("HH:mm") + "hs.";
+                    tituloHora = "Hora: ";
+                    horaInicioFin = "Finalizado a " + vm.Dir.FinalizadaHora.ToString("HH:mm") + "hs.";
                 }
                 else
                 {
                     // An open stop shows its window, for example "09:00hs. a 11:00hs.". A finished
                     // one shows only the finish time.
-                    res2 = vm.Dir.ServicioHora.ToString("HH:mm") + "hs. a " + vm.Dir.ServicioHoraLimite.ToString("HH:mm") + "hs.";
+                    horaInicioFin = vm.Dir.ServicioHora.ToString("HH:mm") + "hs. a " + vm.Dir.ServicioHoraLimite.ToString("HH:mm") + "hs.";
                     if (vm.Dir.DirTipo == LLamadaTipoEn.Entrega)
                     {
-                        res3 = "Hora Entrega: ";
+                        tituloHora = "Hora Entrega: ";
                     }
                     if (vm.Dir.DirTipo == LLamadaTipoEn.Recogida)
                     {
-                        res3 = "Hora Recogida: ";
+                        tituloHora = "Hora Recogida: ";
                     }
                 }
-                vm.HoraInicioFin = res2;
-                vm.TituloHora = res3;
+                vm.HoraInicioFin = horaInicioFin;
+                vm.TituloHora = tituloHora;
                 vm.TiempoEspera = vm.Dir.TiempoEspera;
                 //Dir Tipo.
                 string dirTipo = string.Empty;
@@ -125,7 +125,7 @@ namespace Solsarex.FACT.App2.Views
                 ControlesActivos();
                 vm.DireccionSimplificar();
                 //Mostrar la suma de las horas hasta el momento.
-                vm.HorasMInutosLeer();
+                vm.HorasMinutosLeer();
                 if (Settings.DireccionLeer)
                 {
                     try

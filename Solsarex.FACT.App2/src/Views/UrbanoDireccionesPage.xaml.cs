@@ -97,7 +97,7 @@ namespace Solsarex.FACT.App2.Views
 
                 // Listado is replaced rather than refilled; FiltrarDatos always reads the latest
                 // list.
-                Listado = UrbanoDirVOToUrbanoDir2VOListado(r.Value);
+                Listado = CopiarListado(r.Value);
                 ItemsListView.ItemsSource = Listado;
 
             }
@@ -118,7 +118,7 @@ namespace Solsarex.FACT.App2.Views
         /// <summary>
         /// Copies item references into a new collection; the items themselves are shared.
         /// </summary>
-        private ObservableCollection<UrbanoDireccionVO> UrbanoDirVOToUrbanoDir2VOListado(ObservableCollection<UrbanoDireccionVO> _Lst)
+        private ObservableCollection<UrbanoDireccionVO> CopiarListado(ObservableCollection<UrbanoDireccionVO> _Lst)
         {
             ObservableCollection<UrbanoDireccionVO> r = new ObservableCollection<UrbanoDireccionVO>();
 

@@ -20,26 +20,26 @@ namespace Solsarex.FACT.App2.Datos.Local
             Db.CreateTableAsync<AppConfigVO>().Wait();
         }
 
-        public Task<List<AppConfigVO>> Listado1()
+        public Task<List<AppConfigVO>> ListadoTodos()
         {
             AsyncTableQuery<AppConfigVO> v = Db.Table<AppConfigVO>();
             return v.ToListAsync();
         }
 
-        public Task<List<AppConfigVO>> Listado2(int _v)
+        public Task<List<AppConfigVO>> ListadoPorId(int _v)
         {
             // The SQL names the table FactAppConfig, so AppConfigVO must map to that table name.
             return Db.QueryAsync<AppConfigVO>(
             "Select * From FactAppConfig Where Id == @Id", _v);
         }
 
-        public Task<AppConfigVO> Buscar1()
+        public Task<AppConfigVO> BuscarPrimero()
         {
             // Fetches the row with primary key 1. GetAsync throws if no such row exists.
             return Db.GetAsync<AppConfigVO>(1);
         }
 
-        public Task<AppConfigVO> Buscar2(int _v)
+        public Task<AppConfigVO> BuscarPorId(int _v)
         {
             // FirstAsync throws when no row matches.
             return Db.Table<AppConfigVO>().Where(x => x.Id == _v).FirstAsync();

@@ -1047,20 +1047,17 @@ namespace Solsarex.FACT.App2.Datos.Local
             try
             {
                 Byte[] Buffer = null;
-                string D = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
-                D = Path.Combine(D, "Dist_" + _Val.Id.ToString());
-                if (!Directory.Exists(D))
+                string carpeta = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
+                carpeta = Path.Combine(carpeta, "Dist_" + _Val.Id.ToString());
+                if (!Directory.Exists(carpeta))
                 {
-                    Directory.CreateDirectory(D);
+                    Directory.CreateDirectory(carpeta);
                 }
 
                 // _Firma picks the file name, so one delivery keeps at most one offline photo and
                 // one offline signature.
-                var F = (_Firma ? (_Val.Id.ToString() + "_firmaoffline.jpg") : (_Val.Id.ToString() + "_fotooffline.jpg"));
-                var N = Path.Combine(D, F);
-
-                // D is not used after this point.
-                D = Path.Combine(D, "Dist_" + _Val.Id.ToString());
+                var archivo = (_Firma ? (_Val.Id.ToString() + "_firmaoffline.jpg") : (_Val.Id.ToString() + "_fotooffline.jpg"));
+                var ruta = Path.Combine(carpeta, archivo);
 
                 // Disposing the reader also closes the caller's stream. The stream must support
                 // Length and should be positioned at its start. It is read fully into memory, and
@@ -1069,7 +1066,7 @@ namespace Solsarex.FACT.App2.Datos.Local
                 {
                     Buffer = LeerArchivo.ReadBytes((int)_Fotos.Length);
                 }
-                System.IO.File.WriteAllBytes(N, Buffer);
+                System.IO.File.WriteAllBytes(ruta, Buffer);
                 AlSubirImagen?.Invoke(true);
             }
             catch (Exception ex)
@@ -1100,15 +1097,15 @@ namespace Solsarex.FACT.App2.Datos.Local
 
                 foreach (var item in _Val)
                 {
-                    string D = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
-                    D = Path.Combine(D, "Dist_" + item.Id.ToString());
-                    if (!Directory.Exists(D))
+                    string carpeta = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
+                    carpeta = Path.Combine(carpeta, "Dist_" + item.Id.ToString());
+                    if (!Directory.Exists(carpeta))
                     {
-                        Directory.CreateDirectory(D);
+                        Directory.CreateDirectory(carpeta);
                     }
 
-                    var F = (_Firma ? (item.Id.ToString() + "_firmaoffline.jpg") : (item.Id.ToString() + "_fotooffline.jpg"));
-                    System.IO.File.WriteAllBytes(Path.Combine(D, F), Buffer);
+                    var archivo = (_Firma ? (item.Id.ToString() + "_firmaoffline.jpg") : (item.Id.ToString() + "_fotooffline.jpg"));
+                    System.IO.File.WriteAllBytes(Path.Combine(carpeta, archivo), Buffer);
                 }
                 AlSubirImagen?.Invoke(true);
 
@@ -1172,13 +1169,13 @@ namespace Solsarex.FACT.App2.Datos.Local
             {
                 // Only the first row of the Id lookup is used, because of the break below. When
                 // the Id is missing, Value stays null while Ok stays true.
-                var J = Db.QueryAsync<DistribucionAppVO>(SQL1);
-                for (int i = 0; i < J.Result.Count; i++)
+                var filasId = Db.QueryAsync<DistribucionAppVO>(SQL1);
+                for (int i = 0; i < filasId.Result.Count; i++)
                 {
 
                     // Matching is by exact text, so small differences in how an address is written
                     // split a group.
-                    var T = Db.QueryAsync<DistribucionAppVO>(SQL, App.Core.Persona.Codigo, DateTime.Now.Date, J.Result[i].Direccion, J.Result[i].Numero, J.Result[i].CodigoPostal);
+                    var T = Db.QueryAsync<DistribucionAppVO>(SQL, App.Core.Persona.Codigo, DateTime.Now.Date, filasId.Result[i].Direccion, filasId.Result[i].Numero, filasId.Result[i].CodigoPostal);
                     
                     Resultado.Value = new System.Collections.ObjectModel.ObservableCollection<DistribucionVO>();
 

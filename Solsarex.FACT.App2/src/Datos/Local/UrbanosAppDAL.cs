@@ -64,14 +64,14 @@ namespace Solsarex.FACT.App2.Datos.Local
       // The history row is built before the finish flag is set below, so both the live row and the
       // history row get the same value.
       HistUrbanoDireccionAppVO histUrbDireccion = _Val.UrbDireccion2HistUrbanoDireccionApp();
-      UrbanoDireccionAppVO vCon = _Val.UrbDireccion2UrbDireccionApp();
+      UrbanoDireccionAppVO dirApp = _Val.UrbDireccion2UrbDireccionApp();
       try
       {
         histUrbDireccion.Finalizada = _Fin;
-        vCon.Finalizada = _Fin;
+        dirApp.Finalizada = _Fin;
         // The live address is updated first. If the update throws, no history row is inserted and
         // Ok becomes false.
-        await Db.UpdateAsync(vCon, typeof(UrbanoDireccionAppVO));
+        await Db.UpdateAsync(dirApp, typeof(UrbanoDireccionAppVO));
         // Procesados counts only the history insert, normally 1, not the update.
         Task<int> vCon2 = Db.InsertAsync(histUrbDireccion, typeof(HistUrbanoDireccionAppVO));
         vRet.Procesados = vCon2.Result;
@@ -493,7 +493,7 @@ namespace Solsarex.FACT.App2.Datos.Local
         }
         else if (vCon2.Result.Count == 1)
         {
-          vRet.Value = vCon2.Result[0].UrbTipoInicidenciaApp2UrbTipoInicidencia();
+          vRet.Value = vCon2.Result[0].UrbTipoIncidenciaApp2UrbTipoIncidencia();
         }
         else
         {
@@ -536,7 +536,7 @@ namespace Solsarex.FACT.App2.Datos.Local
     {
       ResultVO vRet = new ResultVO();
       vRet.Ok = true;
-      UrbanoTipoIncidenciaAppVO vVal = _Val.UrbTipoInicidencia2UrbTipoInicidenciaApp();
+      UrbanoTipoIncidenciaAppVO vVal = _Val.UrbTipoIncidencia2UrbTipoIncidenciaApp();
       try
       {
         Task<UrbanoIncidenciaTipoResultVO> vCon2 = UrbanoTipoIncidencia(vVal.Codigo);

@@ -31,7 +31,7 @@ namespace Solsarex.FACT.App2.Datos.Local
     /// Listado de los registros guardados
     /// </summary>
     /// <returns>Lista de registos</returns>
-    public Task<List<UrlVO>> Listado1()
+    public Task<List<UrlVO>> ListadoTodos()
     {
       return Db.Table<UrlVO>().ToListAsync();
     }
@@ -40,7 +40,7 @@ namespace Solsarex.FACT.App2.Datos.Local
     /// </summary>
     /// <param name="_v">Id a filtrar</param>
     /// <returns>Lista de registos</returns>
-    public Task<List<UrlVO>> Listado2(int _v)
+    public Task<List<UrlVO>> ListadoPorId(int _v)
     {
       // The table name is Urls, as mapped for UrlVO, not UrlVO.
       return Db.QueryAsync<UrlVO>("SELECT * FROM Urls WHERE Id = @Id", _v);
@@ -49,7 +49,7 @@ namespace Solsarex.FACT.App2.Datos.Local
     /// Consulta de un registro de unica vez
     /// </summary>
     /// <returns>Registro</returns>
-    public Task<UrlVO> Buscar1()
+    public Task<UrlVO> BuscarPrimero()
     {
       // Throws if no row with key 1 exists. The task faults rather than returning null.
       return Db.GetAsync<UrlVO>(1);
@@ -60,7 +60,7 @@ namespace Solsarex.FACT.App2.Datos.Local
     /// </summary>
     /// <param name="_v">valor a filtrar</param>
     /// <returns>Registro</returns>
-    public Task<UrlVO> Buscar2(int _v)
+    public Task<UrlVO> BuscarPorId(int _v)
     {
       // FirstAsync faults when no row has this Id.
       return Db.Table<UrlVO>().Where(x => x.Id == _v).FirstAsync();
