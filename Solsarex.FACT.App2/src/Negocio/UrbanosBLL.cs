@@ -214,16 +214,8 @@ namespace Solsarex.FACT.App2.Negocio
                         UrbanoDirsResultVO rDirecciones = await UrbRmt.UrbanoDirPendientes(r.Value[i].Numero);
                         for (int j = 0; j < rDirecciones.Value.Count; j++)
                         {
-                            try
-                            {
-                                // Awaited, so a failed save reaches the catch and is passed on
-                                // to the service-level handler.
-                                await UrbLcl.UrbanoDireccionGrabar(rDirecciones.Value[j]);
-                            }
-                            catch (Exception)
-                            {
-                                throw;
-                            }
+                            // Awaited, so a failed save reaches the service-level catch below.
+                            await UrbLcl.UrbanoDireccionGrabar(rDirecciones.Value[j]);
                         }
                     }
                     catch (Exception ex)
