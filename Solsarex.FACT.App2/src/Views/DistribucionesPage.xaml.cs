@@ -190,8 +190,8 @@ namespace Solsarex.FACT.App2.Views
                         break;
                 }
 
-                // The search text from FiltroTexto is applied again, so a reload keeps the user's
-                // current search.
+                // The loaders run on after this line, each applying the search text to its own list
+                // when it arrives; here the search only empties the view while they load.
                 ItemsListView.ItemsSource = FiltrarDatos(FiltroTexto.Text);
 
                 EstaRefrescando = false;
