@@ -58,6 +58,28 @@ namespace FactApp2.Tests
         }
 
         [Fact]
+        public async System.Threading.Tasks.Task Distribucion_SinRed_ElTelefonoBuscaCuentaYReleeLoQueGuarda()
+        {
+            Visto("DISTRIBUCIÓN").Hacer("red no");
+            var bl = new Solsarex.FACT.App2.Negocio.DistribucionesBLL();
+            bl.Ini();
+            Assert.Single((await bl.DistribucionesPorCodigoBarra("0280000000005001")).Value);      // dated today
+            await bl.DistribucionActualizarEstado(new EstadoVO { Id = 101, Estado = EstadoPropioEn.INCIDENCIA, EstadoFecha = DateTime.Now });
+            Assert.Equal(1, (await bl.DistribucionesCantidadesConIncidencias()).Value.NoTerminados);
+            await bl.DistribucionGps(new DistribucionGpsVO { Id = 102, Latitud = 40.4168m });
+            await bl.DistribucionMensajeroInfo(new DistribucionMensaInfoVO { Id = 103, DniRecepcion = "1" });
+            var d = (await bl.DistribucionBuscar(104)).Value;
+            (d.Estado, d.SoyReferencia, d.Modificado) = (EstadoPropioEn.COMPLETADO, true, DateTime.Now);
+            await bl.DistribucionFinalizarCompleta(null, new System.Collections.Generic.List<DistribucionVO> { d });
+
+            DistribucionVO Leida(long id) => bl.DistribucionBuscar(id).Result.Value;
+            Assert.Equal((EstadoPropioEn.INCIDENCIA, DateTime.Today), (Leida(101).Estado, Leida(101).Modificado.Date));
+            Assert.Equal((40.4168m, DateTime.Today), (Leida(102).Latitud, Leida(102).GeolocalizacionFecha.Date));
+            Assert.Equal(DateTime.Today, Leida(103).Modificado.Date);
+            Assert.Equal((EstadoPropioEn.COMPLETADO, true), (Leida(104).Estado, Leida(104).SoyReferencia));
+        }
+
+        [Fact]
         public void Direccion_SinRed_FotoYFinalizarSeEnvianAlVolverLaRed()
         {
             var png = Sesion.Foto("offline-foto.png");

@@ -42,14 +42,12 @@ namespace Solsarex.FACT.App2.Datos.Local
         { }
 
         /// <summary>
-        /// Turns a parameter into its Convert.ToString text, so every value bound through this
-        /// helper reaches SQLite as a string, null becoming an empty string. Dates therefore
-        /// compare as text, in the current culture's format, against whatever the mapped columns
-        /// hold.
+        /// Hands a parameter on as it is, so SQLite-net binds it in the form it stores that type
+        /// in the mapped columns: a DateTime as ticks, an enum as its number, a bool as 0 or 1.
         /// </summary>
-        private static string ValorSql(object _Valor)
+        private static object ValorSql(object _Valor)
         {
-            return Convert.ToString(_Valor);
+            return _Valor;
         }
 
         /// <summary>
@@ -313,15 +311,15 @@ namespace Solsarex.FACT.App2.Datos.Local
 
         /// <summary>
         /// Counts today's deliveries that are not yet finished, using an exclusion list different
-        /// from the one in DistribucionesListado. The date is embedded as text in the current
-        /// culture's DateTime format, so it only matches rows stored in that same text form.
+        /// from the one in DistribucionesListado. Today's date is bound as a value, as the listing
+        /// does.
         /// </summary>
         public Task<DistribucionesCantidadResultVO> DistribucionesCantidad()
         {
             var Resultado = new WebApi2.VO.DistribucionesCantidadResultVO();
 
             var SQL = " SELECT  COUNT(*) AS Cantidad  FROM  DISTRIBUCIONES  WHERE DISTRIBUCIONES.MENSAJEROCODIGO = ? " +
-                      $" AND DISTRIBUCIONES.FECHADISTRIBUCION = '{System.DateTime.Now.Date}' ";
+                      " AND DISTRIBUCIONES.FECHADISTRIBUCION = ? ";
 
             // Codes are compared as quoted strings here but as numbers in DistribucionesListado.
             // Under SQLite type affinity the result depends on how ESTADO was declared in the
@@ -341,7 +339,7 @@ namespace Solsarex.FACT.App2.Datos.Local
 
             try
             {
-                var T = Db.ExecuteScalarAsync<Int32>(SQL, App.Core.Persona.Codigo);
+                var T = Db.ExecuteScalarAsync<Int32>(SQL, App.Core.Persona.Codigo, DateTime.Now.Date);
                 Resultado.Procesados = T.Result;
                 Resultado.Value = new DistribucionesCantidadVO();
                 Resultado.Value.NoTerminados = T.Result;
@@ -365,7 +363,7 @@ namespace Solsarex.FACT.App2.Datos.Local
             var Resultado = new WebApi2.VO.DistribucionesCantidadResultVO();
 
             var SQL = " SELECT  COUNT(*) AS Cantidad  FROM  DISTRIBUCIONES  WHERE DISTRIBUCIONES.MENSAJEROCODIGO = ? " +
-                      $" AND DISTRIBUCIONES.FECHADISTRIBUCION = '{System.DateTime.Now.Date}' ";
+                      " AND DISTRIBUCIONES.FECHADISTRIBUCION = ? ";
 
             SQL += " AND  (" +
                        " Estado <> '6' AND " +
@@ -384,7 +382,7 @@ namespace Solsarex.FACT.App2.Datos.Local
 
             try
             {
-                var T = Db.ExecuteScalarAsync<Int32>(SQL, App.Core.Persona.Codigo);
+                var T = Db.ExecuteScalarAsync<Int32>(SQL, App.Core.Persona.Codigo, DateTime.Now.Date);
                 Resultado.Procesados = T.Result;
                 Resultado.Value = new DistribucionesCantidadVO();
                 Resultado.Value.NoTerminados = T.Result;
@@ -409,13 +407,13 @@ namespace Solsarex.FACT.App2.Datos.Local
 
             #region SQL
             var SQL = " SELECT * FROM DISTRIBUCIONES  WHERE MENSAJEROCODIGO = ? " +
-                      $" AND FECHADISTRIBUCION = '{System.DateTime.Now.Date}' " +
+                      " AND FECHADISTRIBUCION = ? " +
                       " AND EXPEDICIONORIGEN = ? ";
             #endregion
 
             try
             {
-                var T = Db.QueryAsync<DistribucionAppVO>(SQL, App.Core.Persona.Codigo, _CodBarra);
+                var T = Db.QueryAsync<DistribucionAppVO>(SQL, App.Core.Persona.Codigo, DateTime.Now.Date, _CodBarra);
                 Resultado.Value = new System.Collections.ObjectModel.ObservableCollection<DistribucionVO>();
                 Resultado.Procesados = T.Result.Count;
                 for (int i = 0; i < T.Result.Count; i++)
@@ -438,8 +436,8 @@ namespace Solsarex.FACT.App2.Datos.Local
             Resultado.Ok = true;
 
             #region SQL
-            // Unlike the barcode search, the date is a bound parameter here, so its match depends
-            // on how SQLite-net serializes a DateTime rather than on the culture's text format.
+            // As in the barcode search, the date is a bound parameter, so it matches the form in
+            // which SQLite-net stores a DateTime.
             var SQL = " SELECT * FROM DISTRIBUCIONES  WHERE MENSAJEROCODIGO = ?  AND FECHADISTRIBUCION = ?  AND REFERENCIA1 = ? ";
             #endregion
 
@@ -650,8 +648,8 @@ namespace Solsarex.FACT.App2.Datos.Local
             return Task.FromResult(Resultado);
         }
         /// <summary>
-        /// Values are formatted into the SQL text with the current culture. Where that culture uses
-        /// a comma as the decimal separator, a latitude is stored with a comma.
+        /// Values are bound as parameters, so coordinates and dates are stored as numbers and
+        /// DateTime values whatever the culture.
         /// </summary>
         public Task<ResultVO> DistribucionGps(DistribucionGpsVO _Val)
         {
@@ -660,20 +658,19 @@ namespace Solsarex.FACT.App2.Datos.Local
 
             // GEOLOCALIZACIONFECHA and MODIFICADO get two separate DateTime.Now reads, so they can
             // differ by a tick.
-            var SQL = string.Format(" UPDATE DISTRIBUCIONES " +
+            var SQL = " UPDATE DISTRIBUCIONES " +
                                     " SET " +
-                                    " ALTITUD = '{0}'" +
-                                    " ,LATITUD = '{1}'" +
-                                    " ,LONGITUD = '{2}'" +
-                                    " ,GEOLOCALIZACIONFECHA = '{3}'" +
-                                    " ,MODIFICADO = '{4}'" +
+                                    " ALTITUD = ?" +
+                                    " ,LATITUD = ?" +
+                                    " ,LONGITUD = ?" +
+                                    " ,GEOLOCALIZACIONFECHA = ?" +
+                                    " ,MODIFICADO = ?" +
                                     " WHERE " +
-                                    " ID = '{5}' ", 
-                                    _Val.Altitud, _Val.Latitud, _Val.Longitud, DateTime.Now, DateTime.Now, _Val.Id);
+                                    " ID = ? ";
 
             try
             {
-                var T = Db.ExecuteAsync(SQL);
+                var T = Db.ExecuteAsync(SQL, _Val.Altitud, _Val.Latitud, _Val.Longitud, DateTime.Now, DateTime.Now, _Val.Id);
                 Resultado.Procesados = T.Result;
             }
             catch (Exception ex)
@@ -695,20 +692,19 @@ namespace Solsarex.FACT.App2.Datos.Local
 
             foreach (var item in _Val)
             {
-                var SQL = string.Format(" UPDATE DISTRIBUCIONES " +
+                var SQL = " UPDATE DISTRIBUCIONES " +
                                     " SET " +
-                                    " ALTITUD = '{0}'" +
-                                    " ,LATITUD = '{1}'" +
-                                    " ,LONGITUD = '{2}'" +
-                                    " ,GEOLOCALIZACIONFECHA = '{3}'" +
-                                    " ,MODIFICADO = '{4}'" +
+                                    " ALTITUD = ?" +
+                                    " ,LATITUD = ?" +
+                                    " ,LONGITUD = ?" +
+                                    " ,GEOLOCALIZACIONFECHA = ?" +
+                                    " ,MODIFICADO = ?" +
                                     " WHERE " +
-                                    " ID = '{5}' ",
-                                    item.Altitud, item.Latitud, item.Longitud, DateTime.Now, DateTime.Now, item.Id);
+                                    " ID = ? ";
 
                 try
                 {
-                    var T = Db.ExecuteAsync(SQL);
+                    var T = Db.ExecuteAsync(SQL, item.Altitud, item.Latitud, item.Longitud, DateTime.Now, DateTime.Now, item.Id);
                     Resultado.Procesados = T.Result;
                 }
                 catch (Exception ex)
@@ -723,8 +719,8 @@ namespace Solsarex.FACT.App2.Datos.Local
 
 
         /// <summary>
-        /// Mutates the caller's object by stamping Modificado, then mixes the formatted timestamp
-        /// and Id with three bound text parameters.
+        /// Mutates the caller's object by stamping Modificado, then binds it after the three text
+        /// parameters; only the Id is formatted into the SQL.
         /// </summary>
         public Task<ResultVO> DistribucionMensajeroInfo(DistribucionMensaInfoVO _Val)
         {
@@ -737,16 +733,16 @@ namespace Solsarex.FACT.App2.Datos.Local
                                     " DniRecepcion = ? " +
                                     " ,MensajeroObservaciones = ?" +
                                     " ,NOMBRERECEPCION = ?" +
-                                    " ,Modificado = '{0}'" +
+                                    " ,Modificado = ?" +
                                     " WHERE " +
-                                    " DISTRIBUCIONES.ID = '{1}' ",
-                                    _Val.Modificado, _Val.Id);
+                                    " DISTRIBUCIONES.ID = '{0}' ",
+                                    _Val.Id);
 
             try
             {
-                // The three arguments bind, in order, to DniRecepcion, MensajeroObservaciones and
-                // NOMBRERECEPCION.
-                var T = Db.ExecuteAsync(SQL, _Val.DniRecepcion, _Val.MensajeroObservaciones, _Val.NombreRecepcion);
+                // The four arguments bind, in order, to DniRecepcion, MensajeroObservaciones,
+                // NOMBRERECEPCION and Modificado.
+                var T = Db.ExecuteAsync(SQL, _Val.DniRecepcion, _Val.MensajeroObservaciones, _Val.NombreRecepcion, _Val.Modificado);
                 Resultado.Procesados = T.Result;
             }
             catch (Exception ex)
@@ -772,14 +768,14 @@ namespace Solsarex.FACT.App2.Datos.Local
                                     " DniRecepcion = ? " +
                                     " ,MensajeroObservaciones = ?" +
                                     " ,NOMBRERECEPCION = ?" +
-                                    " ,Modificado = '{0}'" +
+                                    " ,Modificado = ?" +
                                     " WHERE " +
-                                    " DISTRIBUCIONES.ID = '{1}' ",
-                                    item.Modificado, item.Id);
+                                    " DISTRIBUCIONES.ID = '{0}' ",
+                                    item.Id);
 
                 try
                 {
-                    var T = Db.ExecuteAsync(SQL, item.DniRecepcion, item.MensajeroObservaciones, item.NombreRecepcion);
+                    var T = Db.ExecuteAsync(SQL, item.DniRecepcion, item.MensajeroObservaciones, item.NombreRecepcion, item.Modificado);
                     Resultado.Procesados = T.Result;
                 }
                 catch (Exception ex)
@@ -810,14 +806,14 @@ namespace Solsarex.FACT.App2.Datos.Local
                                     " DniRecepcion = ? " +
                                     " ,MensajeroObservaciones = ?" +
                                     " ,NOMBRERECEPCION = ?" +
-                                    " ,Modificado = '{0}'" +
+                                    " ,Modificado = ?" +
                                     " WHERE " +
-                                    " DISTRIBUCIONES.ID = '{1}' ",
-                                    item.Modificado, item.Id);
+                                    " DISTRIBUCIONES.ID = '{0}' ",
+                                    item.Id);
 
                 try
                 {
-                    var T = Db.ExecuteAsync(SQL, item.DniRecepcion, item.MensajeroObservaciones, item.NombreRecepcion);
+                    var T = Db.ExecuteAsync(SQL, item.DniRecepcion, item.MensajeroObservaciones, item.NombreRecepcion, item.Modificado);
                     Resultado.Procesados = T.Result;
                 }
                 catch (Exception ex)
