@@ -116,9 +116,9 @@ namespace Solsarex.FACT.App2.Negocio
         public async Task<ResultVO> Ping(string _url)
         {
             var pp = SisDAL.Ping(_url);
-            // .Result blocks the calling thread until the ping completes, so HayServidor is
-            // already set before the method returns.
-            if(pp.Result.Ok)
+            // The ping is awaited, not waited on, so the UI thread stays free; HayServidor is
+            // set before the returned task completes.
+            if((await pp).Ok)
             {
                 App.Core.HayServidor = true;
             }
