@@ -174,9 +174,9 @@ namespace Solsarex.FACT.App2.ViewModels
         {
             var ro = new ResultVO();
             ro.Ok = true;
-            // Ocupado is false while the login request runs and true afterwards, whatever the
+            // Ocupado is true while the login request runs and false afterwards, whatever the
             // outcome.
-            Ocupado = false;
+            Ocupado = true;
 
             var resLogin = await bl.Login(Login);
 
@@ -199,7 +199,7 @@ namespace Solsarex.FACT.App2.ViewModels
             }
 
 
-            Ocupado = true;
+            Ocupado = false;
             return ro;
         }
 

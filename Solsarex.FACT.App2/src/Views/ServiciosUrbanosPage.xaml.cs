@@ -62,9 +62,9 @@ namespace Solsarex.FACT.App2.Views
         }
         private async void Cargar()
         {
-            // Ocupado is set to false while loading and back to true once the result is handled,
+            // Ocupado is set to true while loading and back to false once the result is handled,
             // and RefrescandoEsta is cleared then as well.
-            vm.Ocupado = false;
+            vm.Ocupado = true;
             Listado.Clear();
             var resp = await bl.ServiciosUrbanosListado(false);
             if (resp.Ok)
@@ -82,7 +82,7 @@ namespace Solsarex.FACT.App2.Views
                 vm.Mensaje = resp.Message;
                 vm.Cantidad = 0;
             }
-            vm.Ocupado = true;
+            vm.Ocupado = false;
             vm.RefrescandoEsta = false;
         }
         private void ItemsListView_Refreshing(object sender, EventArgs e)

@@ -84,7 +84,7 @@ namespace Solsarex.FACT.App2.Views
         async void Cargar()
         {
 
-            vm.Ocupado = false;
+            vm.Ocupado = true;
 
             // Clears the collection currently shown, so the list is empty while the request is
             // pending.
@@ -108,7 +108,7 @@ namespace Solsarex.FACT.App2.Views
 
             }
 
-            vm.Ocupado = true;
+            vm.Ocupado = false;
             // Ends the pull-to-refresh spinner; the binding is OneWay, so the view-model must
             // reset it.
             vm.RefrescandoEsta = false;
