@@ -279,9 +279,8 @@ namespace Solsarex.FACT.App2.ViewModels
             }
             else
             {
-                // ClienteCodigo is cleared just before the test below, so Activo2 always ends up
-                // false on this path.
-                ClienteCodigo = "";
+                // ClienteCodigo comes from the result, as Cliente does, and Activo2 follows it.
+                ClienteCodigo = rr.Value.ClienteCodigo ?? "";
                 Cliente = rr.Value.ClienteNombre ?? "";
                 // Example: Leidos 3 and Bultos 5 give "Leido: 3 de 5 bultos".
                 Total = string.Format("Leido: {0} de {1} bultos", rr.Value.Leidos, rr.Value.Bultos);
