@@ -98,8 +98,8 @@ namespace Solsarex.FACT.App2.Datos.Local
             {
 
 
-                // This result is never observed, so a failed insert still reports Ok.
-                var result = Db.InsertAsync(cc);
+                // The insert is awaited, so a failed insert comes back as Ok false.
+                await Db.InsertAsync(cc);
 
 
 
