@@ -447,8 +447,9 @@ namespace Solsarex.FACT.App2.Datos.Remoto
         }
 
         /// <summary>
-        /// Only the serialized list is posted as the multipart field jsonDistribuciones. Every
-        /// entry must be non-null with an Id of at least 1, or nothing is sent.
+        /// The serialized list is posted as the multipart field jsonDistribuciones and the
+        /// signature as the file field. Every entry must be non-null with an Id of at least 1, or
+        /// nothing is sent.
         /// </summary>
         public async Task<ResultVO> DistribucionFinalizar(List<DistribucionMensaInfoVO> _Val, Stream _Firma)
         {
@@ -512,6 +513,7 @@ namespace Solsarex.FACT.App2.Datos.Remoto
                     // the name into Content-Disposition as given. The server binds the field by
                     // the quoted name jsonDistribuciones.
                     multipartContent.Add(transferencia, "\"jsonDistribuciones\"");
+                    multipartContent.Add(new StreamContent(_Firma), "\"file\"", nombreArchivo);
 
                     HttpResponseMessage response = await client.PostAsync(url, multipartContent).ConfigureAwait(false);
                     if (response.IsSuccessStatusCode)
