@@ -854,7 +854,7 @@ namespace Solsarex.FACT.App2.Datos.Local
                                         " ,MODIFICADO = ?" +
                                         " WHERE " +
                                         " DISTRIBUCIONES.ID = ? ";
-                // The first three values bind unconverted, the rest go through ValorSql. The order
+                // Every value binds as it is; ValorSql hands the rest on unchanged. The order
                 // must match the SET list exactly, with the Id last. GEOLOCALIZACIONFECHA takes
                 // the device time, while MODIFICADO keeps the caller's value.
                 var T = Db.ExecuteAsync(SQL, _Val.DniRecepcion, _Val.MensajeroObservaciones, _Val.NombreRecepcion,
